@@ -340,9 +340,9 @@ namespace Terminal
         public void SetTranslation(string strfrom, string strto)
         {
 	            uint tto = 0;
-	            uint ufrom = m_form.a(strfrom);
+	            uint ufrom = m_form.ParseHex(strfrom);
 	            if (strto.Length > 1)
-	            { tto = m_form.a(strto); }
+	            { tto = m_form.ParseHex(strto); }
 	            else
 	            {
 		            byte[] tempa = this.EncodeText(strto);
@@ -966,11 +966,11 @@ namespace Terminal
 	            case 0x0d:
 		            /* erase/w Alternate */
 
-		            if (! this.alternate && ! m_form.Sessions[m_form.CurrentSessionIndex].xy.StartsWith(Messages.Bl()))
+		            if (! this.alternate && ! m_form.Sessions[m_form.CurrentSessionIndex].TermType.StartsWith(Messages.Bl()))
 		            {
 		                alternate = true;
 		                int height;
-		                height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].xy);
+		                height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].TermType);
 		                if (height == 24)
 		                { alternate = false; }
 		                new_screen_size (height);
@@ -1066,7 +1066,7 @@ namespace Terminal
 	            }
 
 	            /* different screen sizes */
-	            int height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].xy);
+	            int height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].TermType);
 	            ResponseBytes[40] = (byte)height;
 	            ResponseBytes[10] = (byte)height;
 
@@ -1486,11 +1486,11 @@ namespace Terminal
 		                }
 		                if (0x80 == (t[i+3] & 0x80))
 		                {
-		                    if (! this.alternate && ! m_form.Sessions[m_form.CurrentSessionIndex].xy.StartsWith(Messages.Bl()))
+		                    if (! this.alternate && ! m_form.Sessions[m_form.CurrentSessionIndex].TermType.StartsWith(Messages.Bl()))
 		                    {
 		                        this.alternate = true;
 		                        int height;
-		                        height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].xy);
+		                        height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].TermType);
 		                        if (height == 24)
 		                        { this.alternate = false; }
 		                        new_screen_size (height);
@@ -1571,14 +1571,14 @@ namespace Terminal
 			                        aaa += Convert.ToChar(t[addj]);
 		                        }
 
-		                        m_form.E(aaa);
+		                        m_form.ReceiveTransferMessage(aaa);
 		                        m_form.AppendLog(Messages.OJ() + this.InPopup.ToString ());
 		                        if (this.InPopup)
 		                        { break; }
 		                        this.InPopup = true;
 		                        MessageBox.Show(aaa, Messages.ag(),
 			                        MessageBoxButtons.OK);
-		                        m_form.B(true);
+		                        m_form.CloseTransferForms(true);
 		                        this.BuildReadReply(0x7d);
 		                        byte[] tempa;
 		                        tempa = this.TakeResponse();
@@ -1637,7 +1637,7 @@ namespace Terminal
 		                        for (j=0; j<desired; j++)
 		                        { tmpss[17 + j] = tempa[j]; }
 		                        this.PutUInt16 (ref tmpss, 1, (int)(16 + desired));
-		                        m_form.C (desired);
+		                        m_form.UpdateTransferProgress (desired);
 		                        newcount = 16 + desired + 1;
 		                    }
 		                    else
@@ -1818,7 +1818,7 @@ namespace Terminal
                     m_form.TerminalType += Messages.Om();
                 }
             }
-            m_form.C(lastindex - index);
+            m_form.UpdateTransferProgress(lastindex - index);
 
 	        try
 	        {
@@ -1942,11 +1942,11 @@ namespace Terminal
 	            case 0x0d:
 		            /* Alternate - new screen size if allowed */
 
-		            if (! this.alternate && ! m_form.Sessions[m_form.CurrentSessionIndex].xy.StartsWith(Messages.Bl()))
+		            if (! this.alternate && ! m_form.Sessions[m_form.CurrentSessionIndex].TermType.StartsWith(Messages.Bl()))
 		            {
 		                this.alternate = true;
 		                int height;
-		                height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].xy);
+		                height = get_alt_height (m_form.Sessions[m_form.CurrentSessionIndex].TermType);
 		                if (height == 24)
 		                { this.alternate = false; }
 		                new_screen_size (height);
@@ -2053,7 +2053,7 @@ namespace Terminal
 
 		    if (this.KeyboardLocked)
 		    {
-		        m_form.I();
+		        m_form.RefreshTransfers();
 		    }
 
 		    // if there is real input still, try to read it
@@ -2645,11 +2645,11 @@ namespace Terminal
 	            UInt64 sa;
 	            int ly = pos / ScreenColumns;
 	            int lx = pos - (ly * ScreenColumns);
-	            sa = m_form.b(ly + 1, lx + 1);
+	            sa = m_form.GetVramCell(ly + 1, lx + 1);
 	            sa &= 0xffffffffffffff00;
 	            sa |= this.ToAscii((byte)(display[pos] & 0xff));
 	            m_form.SetCell(sa, ly + 1, lx + 1);
-	            m_form.H();
+	            m_form.MarkHighlights();
 	            m_form.UpdateDirtyRegions();
         }
 
@@ -2858,7 +2858,7 @@ namespace Terminal
 		                finished = false;
 	            }
 
-	            m_form.H ();
+	            m_form.MarkHighlights ();
 	            m_form.UpdateDirtyRegions ();
         }
 
@@ -2933,7 +2933,7 @@ namespace Terminal
 
 	            if (s.Length > 0 && s[0] == '%')
 	            {
-		            m_form.D(s.Substring(1));
+		            m_form.RunMacro(s.Substring(1));
 		            return true;
 	            }
 
@@ -3016,7 +3016,7 @@ namespace Terminal
 	                if (dlg.ShowDialog() == DialogResult.OK)
 	                {
 	                    last_textBox_hex = dlg.A.Text;
-	                    uint code = m_form.a(last_textBox_hex);
+	                    uint code = m_form.ParseHex(last_textBox_hex);
 	                    if (code > 0)
 	                    { this.KeyInput(this.ToAscii((byte)code), false, false); }
 	                }
@@ -3410,7 +3410,7 @@ namespace Terminal
 		                if (this.Recording)
 		                { this.insert_record (ekey, control, shifted, 0, null); }
 		                this.insert_ahead (ekey, control, shifted, 0, 0, null);
-		                m_form.g(); /* beep */
+		                m_form.UpdateStatusBar(); /* beep */
 		            }
 		            else
 		            {

@@ -514,17 +514,17 @@ namespace Terminal
                             Size sz;
                             sz = new Size();
                             TextFormatFlags tff = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix;
-                            // Every byte value 0 to 255 is passed through m_form.Emulator.A and
-                            // then through its string overload, and each resulting string must
+                            // Every byte value 0 to 255 is passed through m_form.Emulator.ToAscii and
+                            // then through DecodeText, and each resulting string must
                             // render at exactly the width of the reference string. Because of the
                             // "&& correct" in the loop test, the loop stops at the first mismatch.
                             Size compsz = TextRenderer.MeasureText(graph, Messages.Kx(), testfont, sz, tff);
                             string vb = Messages.W();
                             for (int j = 0; j < 256 && correct; j++)
                             {
-                                byte b = m_form.Emulator.A((byte)j);
+                                byte b = m_form.Emulator.ToAscii((byte)j);
                                 onebyte[0] = b;
-                                string st = m_form.Emulator.A(onebyte, 0, 1);
+                                string st = m_form.Emulator.DecodeText(onebyte, 0, 1);
                                 vb += st;
                                 if (TextRenderer.MeasureText(graph, st, testfont, sz, tff).Width != compsz.Width)
                                 {

@@ -30,7 +30,7 @@ namespace Terminal
 
         public void Disconnect()
         {
-            if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+            if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
             {
                 if (SecureStream != null)
                 {
@@ -68,7 +68,7 @@ namespace Terminal
                 return false;
             }
 
-            if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+            if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
             {
                 if (SecureStream != null)
                 {
@@ -95,7 +95,7 @@ namespace Terminal
          */
         public void CloseConnection()
         {
-            if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+            if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
             {
                 if (SecureStream != null)
                 {
@@ -158,7 +158,7 @@ namespace Terminal
         {
                 string hostname = AppStrings.Messages.W();
 
-                CertificateCheckEnabled = m_form.Sessions[m_form.CurrentSessionIndex].B;
+                CertificateCheckEnabled = m_form.Sessions[m_form.CurrentSessionIndex].Certificate;
 
                 m_form.LastHostInput = AppStrings.Messages.W();
 
@@ -247,7 +247,7 @@ namespace Terminal
                 if (TcpSocket != null && TcpSocket.Connected == true)
                 {
                     p.EndConnect(ar);
-                    if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+                    if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
                     {
                         SecureStream = new SslStream(TcpSocket.GetStream(), false, new RemoteCertificateValidationCallback(ValidateServerCertificate), null);
 
@@ -255,7 +255,7 @@ namespace Terminal
 
                         try
                         {
-                            SecureStream.AuthenticateAsClient(m_form.Sessions[m_form.CurrentSessionIndex].a, null, security, false);
+                            SecureStream.AuthenticateAsClient(m_form.Sessions[m_form.CurrentSessionIndex].Address, null, security, false);
                         }
                         catch (Exception tue)
                         {
@@ -334,7 +334,7 @@ namespace Terminal
 
         private void more_data_from_net()
         {
-            if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+            if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
             {
                 BeginReceive(SecureStream);
                 return;
@@ -356,7 +356,7 @@ namespace Terminal
             try
             {
                 int mydata = 0;
-                if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+                if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
                 {
                     if (SecureStream != null)
                     {
@@ -453,7 +453,7 @@ namespace Terminal
                     m_form.Invoke(m_form.InverseCallback, AppStrings.Messages.Ua(), u, 0, v);
                 }
 
-                if (m_form.Sessions[m_form.CurrentSessionIndex].xu)
+                if (m_form.Sessions[m_form.CurrentSessionIndex].UseSsl)
                 {
                     SecureStream.Write(u, 0, v);
                 }

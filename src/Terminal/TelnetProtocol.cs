@@ -252,13 +252,13 @@ namespace Terminal
             /* TN3270E SEND DEVICE-TYPE: request our device type and device name */
             if (sb_data[1] == TN_TN3270E_SEND && sb_data[0] == TN_TN3270E)
             {
-                string termtype = m_form.Sessions[m_form.CurrentSessionIndex].xy;
+                string termtype = m_form.Sessions[m_form.CurrentSessionIndex].TermType;
                 if (termtype == null || termtype.Length == 0)
                 {
                     termtype = AppStrings.Messages.BL();
                 }
                 int typelen = termtype.Length;
-                string device = m_form.Sessions[m_form.CurrentSessionIndex].xv;
+                string device = m_form.Sessions[m_form.CurrentSessionIndex].LuName;
                 int devlen = 0;
                 if (device != null)
                 {
@@ -394,7 +394,7 @@ namespace Terminal
             {
                 if (sb_data[0] == TN_TERMTYPE)
                 {
-                    string termtype = m_form.Sessions[m_form.CurrentSessionIndex].xy;
+                    string termtype = m_form.Sessions[m_form.CurrentSessionIndex].TermType;
                     if (termtype == null || termtype.Length == 0)
                     {
                         termtype = AppStrings.Messages.BL();
@@ -434,7 +434,7 @@ namespace Terminal
                     {
                         return;
                     }
-                    if (m_form.Sessions[m_form.CurrentSessionIndex].b)
+                    if (m_form.Sessions[m_form.CurrentSessionIndex].UseTn3270e)
                     {
                         reply = WILL;
                     }

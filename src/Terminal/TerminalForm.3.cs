@@ -311,7 +311,7 @@ namespace Terminal {
 			Sessions[0].ExitOnSession = Settings.Default.connect1_exit_on_session;
 			Sessions[0].ConfirmExit = Settings.Default.connect1_confirm_exit;
 			Sessions[0].SendKeepAlive = Settings.Default.connect1_send_keep_alive;
-			Sessions[0].IsDefaultHost = Settings.Default.connect1_use_as_default_host;
+			Sessions[0].UseAsDefaultHost = Settings.Default.connect1_use_as_default_host;
 			Sessions[0].AutoLogin = Settings.Default.connect1_autologin;
 			Sessions[0].AutoUser = Settings.Default.connect1_autouser;
 			// The auto-login password is copied into the profile exactly as it is held in
@@ -326,7 +326,7 @@ namespace Terminal {
 			Sessions[1].ExitOnSession = Settings.Default.connect2_exit_on_session;
 			Sessions[1].ConfirmExit = Settings.Default.connect2_confirm_exit;
 			Sessions[1].SendKeepAlive = Settings.Default.connect2_send_keep_alive;
-			Sessions[1].IsDefaultHost = Settings.Default.connect2_use_as_default_host;
+			Sessions[1].UseAsDefaultHost = Settings.Default.connect2_use_as_default_host;
 			Sessions[1].AutoLogin = Settings.Default.connect2_autologin;
 			Sessions[1].AutoUser = Settings.Default.connect2_autouser;
 			Sessions[1].AutoPassword = Settings.Default.connect2_autopassword;
@@ -339,7 +339,7 @@ namespace Terminal {
 			Sessions[2].ExitOnSession = Settings.Default.connect3_exit_on_session;
 			Sessions[2].ConfirmExit = Settings.Default.connect3_confirm_exit;
 			Sessions[2].SendKeepAlive = Settings.Default.connect3_send_keep_alive;
-			Sessions[2].IsDefaultHost = Settings.Default.connect3_use_as_default_host;
+			Sessions[2].UseAsDefaultHost = Settings.Default.connect3_use_as_default_host;
 			Sessions[2].AutoLogin = Settings.Default.connect3_autologin;
 			Sessions[2].AutoUser = Settings.Default.connect3_autouser;
 			Sessions[2].AutoPassword = Settings.Default.connect3_autopassword;
@@ -352,7 +352,7 @@ namespace Terminal {
 			Sessions[3].ExitOnSession = Settings.Default.connect4_exit_on_session;
 			Sessions[3].ConfirmExit = Settings.Default.connect4_confirm_exit;
 			Sessions[3].SendKeepAlive = Settings.Default.connect4_send_keep_alive;
-			Sessions[3].IsDefaultHost = Settings.Default.connect4_use_as_default_host;
+			Sessions[3].UseAsDefaultHost = Settings.Default.connect4_use_as_default_host;
 			Sessions[3].AutoLogin = Settings.Default.connect4_autologin;
 			Sessions[3].AutoUser = Settings.Default.connect4_autouser;
 			Sessions[3].AutoPassword = Settings.Default.connect4_autopassword;
@@ -365,7 +365,7 @@ namespace Terminal {
 			Sessions[4].ExitOnSession = Settings.Default.connect5_exit_on_session;
 			Sessions[4].ConfirmExit = Settings.Default.connect5_confirm_exit;
 			Sessions[4].SendKeepAlive = Settings.Default.connect5_send_keep_alive;
-			Sessions[4].IsDefaultHost = Settings.Default.connect5_use_as_default_host;
+			Sessions[4].UseAsDefaultHost = Settings.Default.connect5_use_as_default_host;
 			Sessions[4].AutoLogin = Settings.Default.connect5_autologin;
 			Sessions[4].AutoUser = Settings.Default.connect5_autouser;
 			Sessions[4].AutoPassword = Settings.Default.connect5_autopassword;
@@ -378,7 +378,7 @@ namespace Terminal {
 			Sessions[5].ExitOnSession = Settings.Default.connect6_exit_on_session;
 			Sessions[5].ConfirmExit = Settings.Default.connect6_confirm_exit;
 			Sessions[5].SendKeepAlive = Settings.Default.connect6_send_keep_alive;
-			Sessions[5].IsDefaultHost = Settings.Default.connect6_use_as_default_host;
+			Sessions[5].UseAsDefaultHost = Settings.Default.connect6_use_as_default_host;
 			Sessions[5].AutoLogin = Settings.Default.connect6_autologin;
 			Sessions[5].AutoUser = Settings.Default.connect6_autouser;
 			Sessions[5].AutoPassword = Settings.Default.connect6_autopassword;
@@ -391,7 +391,7 @@ namespace Terminal {
 			Sessions[6].ExitOnSession = Settings.Default.connect7_exit_on_session;
 			Sessions[6].ConfirmExit = Settings.Default.connect7_confirm_exit;
 			Sessions[6].SendKeepAlive = Settings.Default.connect7_send_keep_alive;
-			Sessions[6].IsDefaultHost = Settings.Default.connect7_use_as_default_host;
+			Sessions[6].UseAsDefaultHost = Settings.Default.connect7_use_as_default_host;
 			Sessions[6].AutoLogin = Settings.Default.connect7_autologin;
 			Sessions[6].AutoUser = Settings.Default.connect7_autouser;
 			Sessions[6].AutoPassword = Settings.Default.connect7_autopassword;
@@ -404,7 +404,7 @@ namespace Terminal {
 			Sessions[7].ExitOnSession = Settings.Default.connect8_exit_on_session;
 			Sessions[7].ConfirmExit = Settings.Default.connect8_confirm_exit;
 			Sessions[7].SendKeepAlive = Settings.Default.connect8_send_keep_alive;
-			Sessions[7].IsDefaultHost = Settings.Default.connect8_use_as_default_host;
+			Sessions[7].UseAsDefaultHost = Settings.Default.connect8_use_as_default_host;
 			Sessions[7].AutoLogin = Settings.Default.connect8_autologin;
 			Sessions[7].AutoUser = Settings.Default.connect8_autouser;
 			Sessions[7].AutoPassword = Settings.Default.connect8_autopassword;
@@ -417,7 +417,7 @@ namespace Terminal {
 			Sessions[8].ExitOnSession = Settings.Default.connect9_exit_on_session;
 			Sessions[8].ConfirmExit = Settings.Default.connect9_confirm_exit;
 			Sessions[8].SendKeepAlive = Settings.Default.connect9_send_keep_alive;
-			Sessions[8].IsDefaultHost = Settings.Default.connect9_use_as_default_host;
+			Sessions[8].UseAsDefaultHost = Settings.Default.connect9_use_as_default_host;
 			Sessions[8].AutoLogin = Settings.Default.connect9_autologin;
 			Sessions[8].AutoUser = Settings.Default.connect9_autouser;
 			Sessions[8].AutoPassword = Settings.Default.connect9_autopassword;
@@ -430,7 +430,7 @@ namespace Terminal {
 			Sessions[9].ExitOnSession = Settings.Default.connect10_exit_on_session;
 			Sessions[9].ConfirmExit = Settings.Default.connect10_confirm_exit;
 			Sessions[9].SendKeepAlive = Settings.Default.connect10_send_keep_alive;
-			Sessions[9].IsDefaultHost = Settings.Default.connect10_use_as_default_host;
+			Sessions[9].UseAsDefaultHost = Settings.Default.connect10_use_as_default_host;
 			Sessions[9].AutoLogin = Settings.Default.connect10_autologin;
 			Sessions[9].AutoUser = Settings.Default.connect10_autouser;
 			Sessions[9].AutoPassword = Settings.Default.connect10_autopassword;
@@ -443,7 +443,7 @@ namespace Terminal {
 			Sessions[10].ExitOnSession = Settings.Default.connect11_exit_on_session;
 			Sessions[10].ConfirmExit = Settings.Default.connect11_confirm_exit;
 			Sessions[10].SendKeepAlive = Settings.Default.connect11_send_keep_alive;
-			Sessions[10].IsDefaultHost = Settings.Default.connect11_use_as_default_host;
+			Sessions[10].UseAsDefaultHost = Settings.Default.connect11_use_as_default_host;
 			Sessions[10].AutoLogin = Settings.Default.connect11_autologin;
 			Sessions[10].AutoUser = Settings.Default.connect11_autouser;
 			Sessions[10].AutoPassword = Settings.Default.connect11_autopassword;
@@ -456,7 +456,7 @@ namespace Terminal {
 			Sessions[11].ExitOnSession = Settings.Default.connect12_exit_on_session;
 			Sessions[11].ConfirmExit = Settings.Default.connect12_confirm_exit;
 			Sessions[11].SendKeepAlive = Settings.Default.connect12_send_keep_alive;
-			Sessions[11].IsDefaultHost = Settings.Default.connect12_use_as_default_host;
+			Sessions[11].UseAsDefaultHost = Settings.Default.connect12_use_as_default_host;
 			Sessions[11].AutoLogin = Settings.Default.connect12_autologin;
 			Sessions[11].AutoUser = Settings.Default.connect12_autouser;
 			Sessions[11].AutoPassword = Settings.Default.connect12_autopassword;
@@ -469,7 +469,7 @@ namespace Terminal {
 			Sessions[12].ExitOnSession = Settings.Default.connect13_exit_on_session;
 			Sessions[12].ConfirmExit = Settings.Default.connect13_confirm_exit;
 			Sessions[12].SendKeepAlive = Settings.Default.connect13_send_keep_alive;
-			Sessions[12].IsDefaultHost = Settings.Default.connect13_use_as_default_host;
+			Sessions[12].UseAsDefaultHost = Settings.Default.connect13_use_as_default_host;
 			Sessions[12].AutoLogin = Settings.Default.connect13_autologin;
 			Sessions[12].AutoUser = Settings.Default.connect13_autouser;
 			Sessions[12].AutoPassword = Settings.Default.connect13_autopassword;
@@ -482,7 +482,7 @@ namespace Terminal {
 			Sessions[13].ExitOnSession = Settings.Default.connect14_exit_on_session;
 			Sessions[13].ConfirmExit = Settings.Default.connect14_confirm_exit;
 			Sessions[13].SendKeepAlive = Settings.Default.connect14_send_keep_alive;
-			Sessions[13].IsDefaultHost = Settings.Default.connect14_use_as_default_host;
+			Sessions[13].UseAsDefaultHost = Settings.Default.connect14_use_as_default_host;
 			Sessions[13].AutoLogin = Settings.Default.connect14_autologin;
 			Sessions[13].AutoUser = Settings.Default.connect14_autouser;
 			Sessions[13].AutoPassword = Settings.Default.connect14_autopassword;
@@ -495,7 +495,7 @@ namespace Terminal {
 			Sessions[14].ExitOnSession = Settings.Default.connect15_exit_on_session;
 			Sessions[14].ConfirmExit = Settings.Default.connect15_confirm_exit;
 			Sessions[14].SendKeepAlive = Settings.Default.connect15_send_keep_alive;
-			Sessions[14].IsDefaultHost = Settings.Default.connect15_use_as_default_host;
+			Sessions[14].UseAsDefaultHost = Settings.Default.connect15_use_as_default_host;
 			Sessions[14].AutoLogin = Settings.Default.connect15_autologin;
 			Sessions[14].AutoUser = Settings.Default.connect15_autouser;
 			Sessions[14].AutoPassword = Settings.Default.connect15_autopassword;
@@ -508,7 +508,7 @@ namespace Terminal {
 			Sessions[15].ExitOnSession = Settings.Default.connect16_exit_on_session;
 			Sessions[15].ConfirmExit = Settings.Default.connect16_confirm_exit;
 			Sessions[15].SendKeepAlive = Settings.Default.connect16_send_keep_alive;
-			Sessions[15].IsDefaultHost = Settings.Default.connect16_use_as_default_host;
+			Sessions[15].UseAsDefaultHost = Settings.Default.connect16_use_as_default_host;
 			Sessions[15].AutoLogin = Settings.Default.connect16_autologin;
 			Sessions[15].AutoUser = Settings.Default.connect16_autouser;
 			Sessions[15].AutoPassword = Settings.Default.connect16_autopassword;
@@ -521,7 +521,7 @@ namespace Terminal {
 			Sessions[16].ExitOnSession = Settings.Default.connect17_exit_on_session;
 			Sessions[16].ConfirmExit = Settings.Default.connect17_confirm_exit;
 			Sessions[16].SendKeepAlive = Settings.Default.connect17_send_keep_alive;
-			Sessions[16].IsDefaultHost = Settings.Default.connect17_use_as_default_host;
+			Sessions[16].UseAsDefaultHost = Settings.Default.connect17_use_as_default_host;
 			Sessions[16].AutoLogin = Settings.Default.connect17_autologin;
 			Sessions[16].AutoUser = Settings.Default.connect17_autouser;
 			Sessions[16].AutoPassword = Settings.Default.connect17_autopassword;
@@ -534,7 +534,7 @@ namespace Terminal {
 			Sessions[17].ExitOnSession = Settings.Default.connect18_exit_on_session;
 			Sessions[17].ConfirmExit = Settings.Default.connect18_confirm_exit;
 			Sessions[17].SendKeepAlive = Settings.Default.connect18_send_keep_alive;
-			Sessions[17].IsDefaultHost = Settings.Default.connect18_use_as_default_host;
+			Sessions[17].UseAsDefaultHost = Settings.Default.connect18_use_as_default_host;
 			Sessions[17].AutoLogin = Settings.Default.connect18_autologin;
 			Sessions[17].AutoUser = Settings.Default.connect18_autouser;
 			Sessions[17].AutoPassword = Settings.Default.connect18_autopassword;
@@ -547,7 +547,7 @@ namespace Terminal {
 			Sessions[18].ExitOnSession = Settings.Default.connect19_exit_on_session;
 			Sessions[18].ConfirmExit = Settings.Default.connect19_confirm_exit;
 			Sessions[18].SendKeepAlive = Settings.Default.connect19_send_keep_alive;
-			Sessions[18].IsDefaultHost = Settings.Default.connect19_use_as_default_host;
+			Sessions[18].UseAsDefaultHost = Settings.Default.connect19_use_as_default_host;
 			Sessions[18].AutoLogin = Settings.Default.connect19_autologin;
 			Sessions[18].AutoUser = Settings.Default.connect19_autouser;
 			Sessions[18].AutoPassword = Settings.Default.connect19_autopassword;
@@ -560,7 +560,7 @@ namespace Terminal {
 			Sessions[19].ExitOnSession = Settings.Default.connect20_exit_on_session;
 			Sessions[19].ConfirmExit = Settings.Default.connect20_confirm_exit;
 			Sessions[19].SendKeepAlive = Settings.Default.connect20_send_keep_alive;
-			Sessions[19].IsDefaultHost = Settings.Default.connect20_use_as_default_host;
+			Sessions[19].UseAsDefaultHost = Settings.Default.connect20_use_as_default_host;
 			Sessions[19].AutoLogin = Settings.Default.connect20_autologin;
 			Sessions[19].AutoUser = Settings.Default.connect20_autouser;
 			Sessions[19].AutoPassword = Settings.Default.connect20_autopassword;

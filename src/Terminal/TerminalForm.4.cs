@@ -8,13 +8,6 @@ namespace Terminal
 
     public partial class TerminalForm : Form
     {
-        /// <summary>
-        /// GDI call that sets the extra spacing added between characters drawn into device context
-        /// p0. It returns the previous spacing.
-        /// </summary>
-        [DllImport("gdi32", EntryPoint="SetTextCharacterExtra")]
-        public static extern int SetTextCharacterExtra(int p0, int p1);
-
         private ToolStripItem[] tool_element(string st)
         {
             // String.CompareTo compares using the current culture. Each known name maps to one

@@ -15,10 +15,6 @@ namespace Terminal
 {
 	public partial class TerminalForm : Form
 		{
-			[DllImport("gdi32")]
-			public static extern int
-				SetTextCharacterExtra(int p0, int p1);
-
 			public string HostName = AppStrings.Messages.W();
 			public string TerminalType = AppStrings.Messages.W();
 			public string DeviceName = AppStrings.Messages.W();
@@ -292,7 +288,7 @@ namespace Terminal
 				do_command_parameters();
 				/* get the help file to be in same directory as application  */
 				dllpath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-				ipos = dllpath.LastIndexOf('\\');
+				ipos = dllpath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				if (ipos == 0) /* where is it ? */
 				{
 					helpFilePath = AppStrings.Messages.fE();
@@ -378,7 +374,7 @@ namespace Terminal
 				do_toolbar();
 
 				// register handlers for keyboard up/down/left/right event
-				msgFliter = new MessageFilter(this);
+				msgFliter = new KeyMessageFilter(this);
 				Application.AddMessageFilter(msgFliter);
 				//    hide status strip 
 
@@ -398,12 +394,12 @@ namespace Terminal
 				// form Help file
 				System.IO.Directory.GetCurrentDirectory();
 				DataCallback = new CompletedHandler(CloseSession);
-				RefreshCheck = new ErrorHandler(UpdateDirtyRegions);
-				InverseCallback = new WriteChunkHandler(SetDisplayInverse);
-				ResizeCallback = new WriteBufferHandler(ResizeTerminal);
+				RefreshCheck = new ErrorHandler(ShowMessage);
+				InverseCallback = new WriteChunkHandler(LogTraffic);
+				ResizeCallback = new WriteBufferHandler(ProcessIncoming);
 				PaintCallback = new ResetHandler(ResetConnectTimer);
-				InvalidateCallback = new MessageHandler(InvalidateScreen);
-				FlagCallback = new DataHandler(SetDisplayInverse);
+				InvalidateCallback = new MessageHandler(SendText);
+				FlagCallback = new DataHandler(SendBytes);
 				statusBarToolStripMenuItem.Click += new EventHandler(Onstatusbartoggle);
 				ok_license = AppStrings.Messages.fH();
 
@@ -443,7 +439,7 @@ namespace Terminal
 				// CurrentSessionIndex ends up on the last one.
 				for (int ci = 0; ci < 20; ci++)
 				{
-					if (Sessions[ci].InUse && Sessions[ci].Name.Length > 0 && Sessions[ci].StartConnected)
+					if (Sessions[ci].InUse && Sessions[ci].Name.Length > 0 && Sessions[ci].UseAsDefaultHost)
 					{
 						CurrentSessionIndex = ci;
 						Connect(true);
@@ -504,7 +500,7 @@ namespace Terminal
 			{
 				string drv;
 				string fp = System.Reflection.Assembly.GetExecutingAssembly().Location;
-				int ipos = fp.LastIndexOf('\\');
+				int ipos = fp.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				if (ipos == 0) /* where is it ? */
 				{
 					drv = AppStrings.Messages.fm() + CodePage2;
@@ -599,13 +595,13 @@ namespace Terminal
 				{
 					Sessions[CurrentSessionIndex].UseSsl = false;
 				}
-				Sessions[CurrentSessionIndex].FirstOption = false;
-				Sessions[CurrentSessionIndex].SecondOption = true;
-				Sessions[CurrentSessionIndex].ThirdOption = false;
-				Sessions[CurrentSessionIndex].HostAddress = command_string_H;
+				Sessions[CurrentSessionIndex].UseTn3270e = false;
+				Sessions[CurrentSessionIndex].ExitOnSession = true;
+				Sessions[CurrentSessionIndex].ConfirmExit = false;
+				Sessions[CurrentSessionIndex].Address = command_string_H;
 				if (command_string_P != null)
 				{
-					Sessions[CurrentSessionIndex].Port = ParseNumber(command_string_P);
+					Sessions[CurrentSessionIndex].Port = ParseInt(command_string_P);
 				}
 				else
 				{

@@ -131,7 +131,7 @@ public partial class TerminalForm : Form {
 		{
 			SendEscaped(data,data.Length);
 		}
-		draw_local_screen();
+		UpdateStatusBar();
 		IsToolbarVisible = false; // stop cursor select & insert mode
 		return true;
 	}
@@ -199,7 +199,7 @@ public partial class TerminalForm : Form {
 		{
 			SendEscaped(data,data.Length);
 		}
-		draw_local_screen();
+		UpdateStatusBar();
 	}
 
 	void appendToolStripMenuItem_Click(object sender, EventArgs e)
@@ -353,7 +353,7 @@ public partial class TerminalForm : Form {
 			for (int k = start_ix; k <= end_ix; k++)
 			{
 				ulong nibble;
-				nibble = get_nibble(j1, k);
+				nibble = GetVramCell(j1, k);
 				// Only the low byte of a screen cell is the character code. The higher bits hold
 				// attributes such as the hotspot flag.
 				ebs[0] = (byte)(nibble & 0xFF);
@@ -409,7 +409,7 @@ public partial class TerminalForm : Form {
 			for (int k = start_ix; k <= end_ix; k++)
 			{
 				ulong nibble;
-				nibble = get_nibble(j1, k);
+				nibble = GetVramCell(j1, k);
 				ebs[0] = (byte)(nibble & 0xFF);
 				bool escplastmatch = false;
 				// escplastmatch is always false here, so only the space test decides this branch.
@@ -538,7 +538,7 @@ public partial class TerminalForm : Form {
 	void run_hotkey(int fkey)
 	{
 			do_toolbar_key(AppStrings.Messages.PfKeyPrefix()+fkey.ToString());
-			draw_local_screen();
+			UpdateStatusBar();
 	}
 
 	/// <summary>
@@ -608,19 +608,19 @@ public partial class TerminalForm : Form {
 			// return values past the screen edge.
 			if (mx > Columns) mx = Columns;
 			if (my > Rows) my = Rows;
-			ax = get_nibble(my, mx);
+			ax = GetVramCell(my, mx);
 			if ((ax & 0x8000000) == 0x8000000)
 			{
 				// Walks left to the cell before the hotspot run, then steps forward to its first
 				// cell. The text is read up to the end of the run, with at most 200 bytes.
-				for (i = mx; i > 0 && (get_nibble(my, i) & 0x8000000) == 0x8000000; i--);
+				for (i = mx; i > 0 && (GetVramCell(my, i) & 0x8000000) == 0x8000000; i--);
 				i++;
 
 				byte[] TMPA = new byte[200];
 				int TMPA_count = 0;
-				while (i < Columns && (get_nibble(my, i) & 0x8000000) == 0x8000000)
+				while (i < Columns && (GetVramCell(my, i) & 0x8000000) == 0x8000000)
 				{
-					TMPA[TMPA_count] = (byte)(get_nibble(my, i) & 0xFF);
+					TMPA[TMPA_count] = (byte)(GetVramCell(my, i) & 0xFF);
 					i++;
 					TMPA_count++;
 				}
@@ -658,41 +658,41 @@ public partial class TerminalForm : Form {
 				if ((byte)(ax & 0xFF) != 'F')
 				{
 					mx--;
-					ax = get_nibble(my, mx);
+					ax = GetVramCell(my, mx);
 					if ((byte)(ax & 0xFF) != 'F')
 					{
 						mx--;
-						ax = get_nibble(my, mx);
+						ax = GetVramCell(my, mx);
 						if ((byte)(ax & 0xFF) != 'F')
 						{
 							mx += 2;
-							ax = get_nibble(my, mx);
-							if ((sbyte)(ax & 0xFF) == 'P' && (sbyte)(get_nibble(my, mx + 1) & 0xFF) != 'A')
+							ax = GetVramCell(my, mx);
+							if ((sbyte)(ax & 0xFF) == 'P' && (sbyte)(GetVramCell(my, mx + 1) & 0xFF) != 'A')
 							{
 								mx++;
 							}
 							else
 							{
-								ax = get_nibble(my, mx);
+								ax = GetVramCell(my, mx);
 								if ((byte)(ax & 0xFF) != 'P')
 								{
 									mx--;
-									ax = get_nibble(my, mx);
+									ax = GetVramCell(my, mx);
 									if ((byte)(ax & 0xFF) != 'P')
 									{
 										mx--;
-										ax = get_nibble(my, mx);
+										ax = GetVramCell(my, mx);
 										if ((byte)(ax & 0xFF) != 'P')
 										{
 											return;
 										}
 									}
 								}
-								ax = get_nibble(my, mx + 2);
+								ax = GetVramCell(my, mx + 2);
 								ax &= 0xFF;
 								mark_hotspot_down(my, mx);
 								do_toolbar_key(AppStrings.Messages.PaKeyPrefix()+(ax - (ulong)'0').ToString());
-								draw_local_screen();
+								UpdateStatusBar();
 								return;
 							}
 						}
@@ -700,8 +700,8 @@ public partial class TerminalForm : Form {
 				}
 				// Reads up to two digits after the 'F'. Example: "F12" gives 1, then 1*10+2 = 12.
 				// "F5 " gives 5. A non-digit after the 'F' gives 0.
-				byte_d = (byte)(get_nibble(my, mx + 1) & 0xFF);
-				byte byte_e = (byte)get_nibble(my, mx + 2);
+				byte_d = (byte)(GetVramCell(my, mx + 1) & 0xFF);
+				byte byte_e = (byte)GetVramCell(my, mx + 2);
 				int byte_f = 0;
 				if (byte_d >= '0' && byte_d <= '9')
 				{
@@ -766,21 +766,21 @@ public partial class TerminalForm : Form {
 			Console.WriteLine(AppStrings.Messages.DebugCursorPrefix()+husk_x+AppStrings.Messages.DebugSeparator()+husk_y);
 			// Expands left from the click to the first cell of the word. Any character at or below
 			// a space ends the word.
-			for (i = mx; i > 1 && (get_nibble(my, i) & 0xFF) > ' '; i--);
-			if((get_nibble(my, i) & 0xFF) <= 32)
+			for (i = mx; i > 1 && (GetVramCell(my, i) & 0xFF) > ' '; i--);
+			if((GetVramCell(my, i) & 0xFF) <= 32)
 				i++;
 			mouse_start_x = i;
 			mouse_start_y = my;
-			for (i = mx; i < Columns-1 && (get_nibble(my, i) & 0xFF) > ' '; i++);
-			Console.WriteLine(AppStrings.Messages.DebugWordEndPrefix()+(get_nibble(my,i) & 0xFF) +AppStrings.Messages.DebugIndexText()+i);
+			for (i = mx; i < Columns-1 && (GetVramCell(my, i) & 0xFF) > ' '; i++);
+			Console.WriteLine(AppStrings.Messages.DebugWordEndPrefix()+(GetVramCell(my,i) & 0xFF) +AppStrings.Messages.DebugIndexText()+i);
 			// Trailing '.' (46) and ':' (58) are trimmed, one cell per check, so punctuation after
 			// a word is not copied.
-			if((get_nibble(my,i) & 0xFF) <= 32 || (get_nibble(my,i) & 0xFF) == 46 || (get_nibble(my,i) & 0xFF) == 58)
+			if((GetVramCell(my,i) & 0xFF) <= 32 || (GetVramCell(my,i) & 0xFF) == 46 || (GetVramCell(my,i) & 0xFF) == 58)
 			{
 				Console.WriteLine(AppStrings.Messages.DebugTrimFirst()+i);
 				i--;
 			}
-			if((get_nibble(my,i) & 0xFF) <= 32 || (get_nibble(my,i) & 0xFF) == 46 || (get_nibble(my,i) & 0xFF) == 58)
+			if((GetVramCell(my,i) & 0xFF) <= 32 || (GetVramCell(my,i) & 0xFF) == 46 || (GetVramCell(my,i) & 0xFF) == 58)
 			{ 
 				Console.WriteLine(AppStrings.Messages.DebugTrimSecond()+i);
 				i--;
@@ -811,13 +811,13 @@ public partial class TerminalForm : Form {
 				if(CodePageIndex==2) // we add the word to these vars
 				{
 			
-			for (i = mx; i > 1 && (get_nibble(my, i) & 0xFF) > ' '; i--);
-			if((get_nibble(my, i) & 0xFF) <= 32)
+			for (i = mx; i > 1 && (GetVramCell(my, i) & 0xFF) > ' '; i--);
+			if((GetVramCell(my, i) & 0xFF) <= 32)
 				i++;
 			mouse_start_x = i;
 			mouse_start_y = my;
-			for (i = mx; i < Columns-1 && (get_nibble(my, i) & 0xFF) > ' '; i++);
-			if((get_nibble(my,i) & 0xFF) <= 32)
+			for (i = mx; i < Columns-1 && (GetVramCell(my, i) & 0xFF) > ' '; i++);
+			if((GetVramCell(my,i) & 0xFF) <= 32)
 				i--;
 			mouse_stop_x = i;
 			mouse_stop_y = my;
@@ -956,7 +956,7 @@ public partial class TerminalForm : Form {
 			}
 		}
 		e.Handled = true;
-		draw_local_screen();
+		UpdateStatusBar();
 
 		base.OnKeyPress(e);
 
@@ -973,7 +973,7 @@ public partial class TerminalForm : Form {
 	void status_insert_Click(Object sender, EventArgs e)
 	{
 		do_toolbar_key(AppStrings.Messages.InsertCommand());
-		draw_local_screen();
+		UpdateStatusBar();
 	}
 
 	protected override void OnKeyUp(KeyEventArgs e)
@@ -996,7 +996,7 @@ public partial class TerminalForm : Form {
 					SendEscaped(data,data.Length);
 				}
 			}
-			draw_local_screen();
+			UpdateStatusBar();
 		}
 		// Print Screen often reaches only key-up, so the key mapped to index 68 is run here as
 		// well.
@@ -1012,7 +1012,7 @@ public partial class TerminalForm : Form {
 					SendEscaped(data,data.Length);
 				}
 			}
-			draw_local_screen();
+			UpdateStatusBar();
 		}
 		else
 		{
@@ -1046,7 +1046,7 @@ public partial class TerminalForm : Form {
 		}
 		OnKeyDown2(e.KeyCode, is_ctrl, is_shift);
 		UpdateDirtyRegions();
-		draw_local_screen();
+		UpdateStatusBar();
 	}
 
 	void OnKeyDown2(Keys KeyCode, bool is_ctrl, bool is_shift)

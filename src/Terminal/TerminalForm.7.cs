@@ -6,9 +6,6 @@ namespace Terminal {
     using System.Windows.Forms;
 
     public partial class TerminalForm : System.Windows.Forms.Form {
-        [DllImport("gdi32")]
-        public static extern int SetTextCharacterExtra(int p0, int p1);
-
         private void conv_and_send(string str) {
             char c;
             bool b_esc_flag = false;
@@ -76,7 +73,7 @@ namespace Terminal {
         }
         public void SendBytes(byte[] dat) {
             Emulator.WriteAsciiDataToHost(ref dat, dat.Length);
-            this.g();
+            this.UpdateStatusBar();
             this.Invalidate();
         }
         public void SendBytesWithCount(byte[] dat, int cn) {
@@ -169,13 +166,13 @@ namespace Terminal {
                     this.SendEscaped(orep, orep.Length);
                 }
             }
-            this.g();
+            this.UpdateStatusBar();
             this.UpdateDirtyRegions();
-            if (Sessions[CurrentSessionIndex].E) {
+            if (Sessions[CurrentSessionIndex].AutoLogin) {
                 if (!auto_flag_done) {   /* auto string */
                     if (len > KEEP_ALIVE_INTERVAL) {   /* enough to wait keyboard unlock */
                         auto_flag_ignore_error = true;
-                        Emulator.SendSequence(Sessions[CurrentSessionIndex].xw, Sessions[CurrentSessionIndex].xx);
+                        Emulator.SendSequence(Sessions[CurrentSessionIndex].AutoUser, Sessions[CurrentSessionIndex].AutoPassword);
                         auto_flag_ignore_error = false;
                         if (Emulator.InputInhibited) {
                             beepon = false;   /* no beep */
@@ -203,8 +200,8 @@ namespace Terminal {
                 }
                 AttnPending = true;
 
-                Connection.Protocol.A(rep, 2);
-                this.g();
+                Connection.Protocol.SendBytes(rep, 2);
+                this.UpdateStatusBar();
             }
             if (Emulator.TakeSysReq()) {
                 byte[] rep = new byte[2];
@@ -224,8 +221,8 @@ namespace Terminal {
                 }
                 AttnPending = true;
 
-                Connection.Protocol.A(rep, 2);
-                this.g();
+                Connection.Protocol.SendBytes(rep, 2);
+                this.UpdateStatusBar();
             }
         }   /* check_attn_sysreq */
 
@@ -260,6 +257,7 @@ namespace Terminal {
             } else {
                 statusStrip1.Visible = true;
             }
+            param_statusStrip1 = statusStrip1.Visible;
             window_height = 0;/* force redraw */
             this.Invalidate();
         }
@@ -269,6 +267,7 @@ namespace Terminal {
             } else {
                 toolStrip1.Visible = true;
             }
+            param_toolStrip1 = toolStrip1.Visible;
             window_height = 0;/* force redraw */
             this.Invalidate();
         }
@@ -280,7 +279,7 @@ namespace Terminal {
         }
 
         private void options_Click(object sender, EventArgs e) {
-            using (OptionsDialog optionsDlg = new OptionsDialog(this)) {
+            using (SettingsDialog optionsDlg = new SettingsDialog(this)) {
                 optionsDlg.ShowDialog();
             }
             Emulator.Redraw();
@@ -397,9 +396,9 @@ namespace Terminal {
             ContextMenuStrip contextMenuStrip1 = new ContextMenuStrip();
             contextMenuStrip1.AutoClose = true;
             for (int i = 0; i < this.EntryCount; i++) {
-                if (this.Sessions[i].A) {
-                    if (this.Sessions[i].xs.Length > 0) {
-                        contextMenuStrip1.Items.Add(this.Sessions[i].xs).Click += new System.EventHandler(this.connect_name_Click);
+                if (this.Sessions[i].InUse) {
+                    if (this.Sessions[i].Name.Length > 0) {
+                        contextMenuStrip1.Items.Add(this.Sessions[i].Name).Click += new System.EventHandler(this.connect_name_Click);
                     }
                 }
             }
@@ -470,54 +469,54 @@ namespace Terminal {
                 }
             }
             this.UpdateDirtyRegions();
-            this.g();
+            this.UpdateStatusBar();
         }   /* do_toolbar_key */
 
         private void ToolStripButton_Click(object sender, EventArgs e) {
             string name = (sender as ToolStripButton).Text;
             if (name.CompareTo(AppStrings.Messages.bl()) == 0) {
                 do_toolbar_key(AppStrings.Messages.dY());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Er()) == 0) {
                 do_toolbar_key(AppStrings.Messages.Er());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.eE()) == 0) {
                 do_toolbar_key(AppStrings.Messages.eE());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.ee()) == 0) {
                 do_toolbar_key(AppStrings.Messages.ee());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.eF()) == 0) {
                 do_toolbar_key(AppStrings.Messages.eF());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.GM()) == 0) {
                 do_toolbar_key(AppStrings.Messages.Eq());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Gm()) == 0) {
                 do_toolbar_key(AppStrings.Messages.EQ());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.GN()) == 0) {
                 do_toolbar_key(AppStrings.Messages.ER());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Gn()) == 0) {
                 do_toolbar_key(AppStrings.Messages.Et());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.GO()) == 0) {
@@ -526,13 +525,13 @@ namespace Terminal {
             }
             if (name.CompareTo(AppStrings.Messages.Go()) == 0) {
                 do_toolbar_key(AppStrings.Messages.EO());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
 
             if (name.CompareTo(AppStrings.Messages.GP()) == 0) {
                 do_toolbar_key(AppStrings.Messages.Eo());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Gp()) == 0) {
@@ -541,122 +540,122 @@ namespace Terminal {
             }
             if (name.CompareTo(AppStrings.Messages.EC()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EC());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ec()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ec());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.ED()) == 0) {
                 tool_fxx_key(AppStrings.Messages.ED());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ed()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ed());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EE()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EE());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ee()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ee());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EF()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EF());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ef()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ef());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EG()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EG());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Eg()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Eg());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EH()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EH());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Eh()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Eh());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EI()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EI());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ei()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ei());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EJ()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EJ());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ej()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ej());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EK()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EK());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Ek()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Ek());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EL()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EL());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.El()) == 0) {
                 tool_fxx_key(AppStrings.Messages.El());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EM()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EM());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.Em()) == 0) {
                 tool_fxx_key(AppStrings.Messages.Em());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.EN()) == 0) {
                 tool_fxx_key(AppStrings.Messages.EN());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
             if (name.CompareTo(AppStrings.Messages.En()) == 0) {
                 tool_fxx_key(AppStrings.Messages.En());
-                this.g();
+                this.UpdateStatusBar();
                 return;
             }
         }
@@ -683,7 +682,7 @@ namespace Terminal {
                 }
             }
             if (CurrentSessionIndex >= 0 && CurrentSessionIndex < 20) {
-                if (Sessions[CurrentSessionIndex].A) {
+                if (Sessions[CurrentSessionIndex].InUse) {
                     load_connect_dialog();
                     return;
                 }
@@ -691,8 +690,8 @@ namespace Terminal {
 
             CurrentSessionIndex = 0;
             while (CurrentSessionIndex < 20) {
-                if (Sessions[CurrentSessionIndex].A) {
-                    if (Sessions[CurrentSessionIndex].d == true) {   /* default */
+                if (Sessions[CurrentSessionIndex].InUse) {
+                    if (Sessions[CurrentSessionIndex].UseAsDefaultHost == true) {   /* default */
                         break;
                     }
                 }
@@ -701,20 +700,20 @@ namespace Terminal {
             if (CurrentSessionIndex == 20) {
                 CurrentSessionIndex = 0;
                 while (CurrentSessionIndex < 20) {
-                    if (Sessions[CurrentSessionIndex].A) {
+                    if (Sessions[CurrentSessionIndex].InUse) {
                         break;
                     }
                     CurrentSessionIndex++;
                 }
                 if (CurrentSessionIndex == 20) {
                     CurrentSessionIndex = 0;
-                    Sessions[CurrentSessionIndex].d = true;
-                    Sessions[CurrentSessionIndex].xs = AppStrings.Messages.W();
-                    Sessions[CurrentSessionIndex].A = true;
-                    Sessions[CurrentSessionIndex].xt = 23;
-                    Sessions[CurrentSessionIndex].xu = false;
-                    Sessions[CurrentSessionIndex].a = AppStrings.Messages.GQ();
-                    Sessions[CurrentSessionIndex].xy = AppStrings.Messages.BL();
+                    Sessions[CurrentSessionIndex].UseAsDefaultHost = true;
+                    Sessions[CurrentSessionIndex].Name = AppStrings.Messages.W();
+                    Sessions[CurrentSessionIndex].InUse = true;
+                    Sessions[CurrentSessionIndex].Port = 23;
+                    Sessions[CurrentSessionIndex].UseSsl = false;
+                    Sessions[CurrentSessionIndex].Address = AppStrings.Messages.GQ();
+                    Sessions[CurrentSessionIndex].TermType = AppStrings.Messages.BL();
                     load_connect_dialog();
                 } else {
                     load_connect_dialog();
@@ -734,7 +733,7 @@ namespace Terminal {
                 if (DateTime.Now.Ticks - this.connect_start_tick < 20000000) {
                     MessageBox.Show(AppStrings.Messages.Gq(), AppStrings.Messages.ag(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 } else {
-                    if (Sessions[CurrentSessionIndex].C == false) {   /* notify */
+                    if (Sessions[CurrentSessionIndex].ExitOnSession == false) {   /* notify */
                         MessageBox.Show(AppStrings.Messages.GR(), AppStrings.Messages.ag(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     } else {
                         this.Close();
@@ -778,21 +777,21 @@ namespace Terminal {
                     return;
                 }
             }
-            if (Sessions[CurrentSessionIndex].A) {
-                if (Sessions[CurrentSessionIndex].xt > 0) {
-                    if (Sessions[CurrentSessionIndex].a.Length > 1) {
+            if (Sessions[CurrentSessionIndex].InUse) {
+                if (Sessions[CurrentSessionIndex].Port > 0) {
+                    if (Sessions[CurrentSessionIndex].Address.Length > 1) {
                         this.connect_start_tick = DateTime.Now.Ticks;
                         this.connect_time_counter = 1;
                         if (this.command_string_N != null) {  /* use -N switch strings */
                             this.Text = this.command_string_N;
                         } else {
-                            this.Text = Sessions[CurrentSessionIndex].xs;
+                            this.Text = Sessions[CurrentSessionIndex].Name;
                         }
-                        if (!this.Connection.Connect(Sessions[CurrentSessionIndex].a.Trim(), Sessions[CurrentSessionIndex].xt)) {
+                        if (!this.Connection.Connect(Sessions[CurrentSessionIndex].Address.Trim(), Sessions[CurrentSessionIndex].Port)) {
                             this.Text = AppStrings.Messages.GS();
                             StatusConnection.Text = AppStrings.Messages.W();
                             this.connect_time_counter = 0;
-                            MessageBox.Show(AppStrings.Messages.Gs() + Sessions[CurrentSessionIndex].a + AppStrings.Messages.GT() + Sessions[CurrentSessionIndex].xt.ToString(), AppStrings.Messages.ag(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(AppStrings.Messages.Gs() + Sessions[CurrentSessionIndex].Address + AppStrings.Messages.GT() + Sessions[CurrentSessionIndex].Port.ToString(), AppStrings.Messages.ag(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                 }
@@ -805,7 +804,7 @@ namespace Terminal {
             if (this.Connection != null) {
                 this.Connection.CloseConnection();
             }
-            if (Sessions[CurrentSessionIndex].C == false) {   /* notify */
+            if (Sessions[CurrentSessionIndex].ExitOnSession == false) {   /* notify */
                 MessageBox.Show(AppStrings.Messages.Gt());
             } else {
                 this.Close();
@@ -841,8 +840,8 @@ namespace Terminal {
         private void menuExit_Click(object sender, EventArgs e) {
             if (this.Connection != null) {
                 if (this.Connection.IsConnected() == true) {
-                    if (Sessions[CurrentSessionIndex].A) {
-                        if (Sessions[CurrentSessionIndex].c) {   /* confirm */
+                    if (Sessions[CurrentSessionIndex].InUse) {
+                        if (Sessions[CurrentSessionIndex].ConfirmExit) {   /* confirm */
                             if (MessageBox.Show(AppStrings.Messages.GU(), AppStrings.Messages.DE(),
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                                 this.ExitRequested2 = true;   /* forced quit */

@@ -12,31 +12,6 @@ namespace Terminal
 {
     public partial class TerminalForm : System.Windows.Forms.Form
     {
-        [System.Runtime.InteropServices.DllImport("gdi32")]
-        public static extern int SetTextCharacterExtra(int hdc, int nCharExtra);
-		public bool AttnPending;
-		public bool IsRecording;
-        private bool beepon = false;
-        private bool auto_flag_ignore_error = false;
-        public bool ApplicationKeypadMode = false;
-        private const int MAX_TOOLBAR_ITEMS = 40;
-        public bool IsMouseTracking;
-        public SocketConnection Connection;
-        public Emulator Emulator;
-        public bool AutoConnect;
-        public bool ShowMenuBar;
-        public bool IsAutoScroll;
-        public bool IsStatusBarVisible = false;
-        public bool IsInsertMode;
-        private SendChannel Mysend;
-        private ReceiveChannel Myrec;
-        public bool CtrlShortcuts;
-        public int Columns;
-        public int Rows;
-        public bool ShowPrintDialog;
-        private bool[] d_status;
-        private ulong[,] vram;
-        private byte[,] vram_rewrite_flag;
         /// <summary>
         /// Rebuilds the status bar from emulator and connection state. The mode text is one of
         /// three cases: a fixed text when the keypad mode is off and the link is up, a blank text
@@ -903,12 +878,6 @@ namespace Terminal
             StatusConnection.Text = Messages.Bn();
         }
 
-        private IContainer components;
-        public ToolStripStatusLabel StatusConnection;
-        private ToolStripStatusLabel status_online;
-        private ToolStripStatusLabel status_lastkey;
-        public ToolStripStatusLabel StatusMode;
-        private ToolStripStatusLabel status_insert;
 
     }
 }

@@ -240,12 +240,11 @@ namespace Terminal
     private ToolStripMenuItem transferToolStripMenuItem;
     private ToolStripMenuItem sendFileToServerToolStripMenuItem;
     private ToolStripMenuItem receiveFileFromServerToolStripMenuItem;
-    public Session[] Sessions;
 
     /// <summary>
     /// Runs when the form is about to close. The user is asked to confirm only when the close was
     /// not already forced, a connection object exists, that connection reports it is connected, and
-    /// the current session's A and c flags are both set. If any of these fails, the form closes
+    /// the current session's InUse and ConfirmExit flags are both set. If any of these fails, the form closes
     /// with no prompt.
     /// </summary>
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -254,7 +253,7 @@ namespace Terminal
       // holds, and IsConnected is never called on a null Connection. The session is read from
       // Sessions at CurrentSessionIndex, so that index must be in range whenever a connected
       // Connection exists. Setting ExitRequested2 skips the prompt entirely.
-      if (!this.ExitRequested2 && this.Connection != null && (this.Connection.IsConnected() && this.Sessions[this.CurrentSessionIndex].A && (this.Sessions[this.CurrentSessionIndex].c && System.Windows.Forms.MessageBox.Show(AppStrings.Messages.Dd(), AppStrings.Messages.DE(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)))
+      if (!this.ExitRequested2 && this.Connection != null && (this.Connection.IsConnected() && this.Sessions[this.CurrentSessionIndex].InUse && (this.Sessions[this.CurrentSessionIndex].ConfirmExit && System.Windows.Forms.MessageBox.Show(AppStrings.Messages.Dd(), AppStrings.Messages.DE(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)))
       {
         // Answering No cancels the close. The connection stays open and no settings are saved or
         // copied.
@@ -296,6 +295,17 @@ namespace Terminal
     /// passed here as an int.
     /// </summary>
     [DllImport("gdi32", EntryPoint = "SetTextCharacterExtra")]
-    public static extern int SetTextCharacterExtra(int p0, int p1);
+    private static extern int GdiSetTextCharacterExtra(int p0, int p1);
+
+    /// <summary>
+    /// Calls gdi32's SetTextCharacterExtra on Windows. Elsewhere gdi32 has no such function, so
+    /// no extra spacing is set and 0 is returned.
+    /// </summary>
+    public static int SetTextCharacterExtra(int p0, int p1)
+    {
+      if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+        return 0;
+      return GdiSetTextCharacterExtra(p0, p1);
+    }
   }
 }

@@ -5,6 +5,596 @@ namespace Terminal
 {
     public partial class TerminalForm : System.Windows.Forms.Form
     {
+        /// <summary>
+        /// Creates the menus, the toolbar items, the status bar and the print components, and
+        /// wires their events. do_toolbar later fills the toolbar from the saved layout, so every
+        /// toolbar item carries the name tool_element and do_save_toolbar know it by.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.customizeToolStrip1 = new ToolbarCustomizer();
+            this.pageSetupDialog = new System.Windows.Forms.PageSetupDialog();
+            this.printDialog = new System.Windows.Forms.PrintDialog();
+            this.printDocument = new System.Drawing.Printing.PrintDocument();
+            this.printPreviewDialog = new System.Windows.Forms.PrintPreviewDialog();
+            this.fileToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.connectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.disconnectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newSessionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.printToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.printPreviewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pagesetupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mailToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pasteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.appendToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pasteInExcelCSVFormatToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.selectAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolBarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.statusBarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.showKeyboardMappingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.customizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.keyboardLayoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.licenseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.configurationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.resetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.detailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveShortcutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.logTrafficToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.macroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.startrecordMacroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stopRecordingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.playMacroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editMacroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.transferToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sendFileToServerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.receiveFileFromServerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contentsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.f1ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f2ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f3ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f4ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f5ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f6ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f7ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f8ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f9ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f10ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f11ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f12ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f13ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f14ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f15ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f16ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f17ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f18ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f19ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f20ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f21ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f22ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f23ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.f24ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.dupToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.eofToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.erasefieldToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.pa1ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.pa2ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.pa3ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.fmToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.clearToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.eraseToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.attnToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.sysreqToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.hexToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.helpToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.connectToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.disconnectToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.printToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.cameraToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.macrorunToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.copyToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.pasteToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.status_xcor = new System.Windows.Forms.ToolStripStatusLabel();
+            this.StatusConnection = new System.Windows.Forms.ToolStripStatusLabel();
+            this.status_ctrl = new System.Windows.Forms.ToolStripStatusLabel();
+            this.status_online = new System.Windows.Forms.ToolStripStatusLabel();
+            this.status_lastkey = new System.Windows.Forms.ToolStripStatusLabel();
+            this.StatusMode = new System.Windows.Forms.ToolStripStatusLabel();
+            this.status_insert = new System.Windows.Forms.ToolStripStatusLabel();
+            this.status_shift = new System.Windows.Forms.ToolStripStatusLabel();
+            this.status_luname = new System.Windows.Forms.ToolStripStatusLabel();
+            this.menuStrip1.SuspendLayout();
+            this.toolStrip1.SuspendLayout();
+            this.statusStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // menuStrip1
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileToolStripMenuItem1, this.editToolStripMenuItem, this.viewToolStripMenuItem, this.toolsToolStripMenuItem, this.transferToolStripMenuItem, this.helpToolStripMenuItem });
+            this.menuStrip1.Name = "menuStrip1";
+            this.fileToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.connectToolStripMenuItem, this.disconnectToolStripMenuItem, this.newSessionToolStripMenuItem, new System.Windows.Forms.ToolStripSeparator(), this.printToolStripMenuItem, this.printPreviewToolStripMenuItem, this.pagesetupToolStripMenuItem, new System.Windows.Forms.ToolStripSeparator(), this.mailToolStripMenuItem1, this.exitToolStripMenuItem1 });
+            this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.copyToolStripMenuItem, this.cutToolStripMenuItem, this.pasteToolStripMenuItem, this.appendToolStripMenuItem, this.pasteInExcelCSVFormatToolStripMenuItem, new System.Windows.Forms.ToolStripSeparator(), this.selectAllToolStripMenuItem });
+            this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolBarToolStripMenuItem, this.statusBarToolStripMenuItem, this.showKeyboardMappingToolStripMenuItem });
+            this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.customizeToolStripMenuItem, this.optionsToolStripMenuItem, this.keyboardLayoutToolStripMenuItem, this.licenseToolStripMenuItem, this.configurationToolStripMenuItem, this.saveShortcutToolStripMenuItem, this.logTrafficToolStripMenuItem, this.macroToolStripMenuItem });
+            this.transferToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.sendFileToServerToolStripMenuItem, this.receiveFileFromServerToolStripMenuItem });
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.contentsToolStripMenuItem, new System.Windows.Forms.ToolStripSeparator(), this.aboutToolStripMenuItem });
+            this.configurationToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.importToolStripMenuItem, this.exportToolStripMenuItem, this.resetToolStripMenuItem, this.detailsToolStripMenuItem });
+            this.macroToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.startrecordMacroToolStripMenuItem, this.stopRecordingToolStripMenuItem, this.playMacroToolStripMenuItem, this.editMacroToolStripMenuItem });
+            this.fileToolStripMenuItem1.Name = "fileToolStripMenuItem1";
+            this.fileToolStripMenuItem1.Text = "&File";
+            this.connectToolStripMenuItem.Name = "connectToolStripMenuItem";
+            this.connectToolStripMenuItem.Text = "&Connect";
+            this.disconnectToolStripMenuItem.Name = "disconnectToolStripMenuItem";
+            this.disconnectToolStripMenuItem.Text = "&Disconnect";
+            this.newSessionToolStripMenuItem.Name = "newSessionToolStripMenuItem";
+            this.newSessionToolStripMenuItem.Text = "&Sessions...";
+            this.printToolStripMenuItem.Name = "printToolStripMenuItem";
+            this.printToolStripMenuItem.Text = "&Print...";
+            this.printPreviewToolStripMenuItem.Name = "printPreviewToolStripMenuItem";
+            this.printPreviewToolStripMenuItem.Text = "Print pre&view";
+            this.pagesetupToolStripMenuItem.Name = "pagesetupToolStripMenuItem";
+            this.pagesetupToolStripMenuItem.Text = "Page set&up...";
+            this.mailToolStripMenuItem1.Name = "mailToolStripMenuItem1";
+            this.mailToolStripMenuItem1.Text = "&Mail screen";
+            this.exitToolStripMenuItem1.Name = "exitToolStripMenuItem1";
+            this.exitToolStripMenuItem1.Text = "E&xit";
+            this.editToolStripMenuItem.Name = "editToolStripMenuItem";
+            this.editToolStripMenuItem.Text = "&Edit";
+            this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
+            this.copyToolStripMenuItem.Text = "&Copy";
+            this.cutToolStripMenuItem.Name = "cutToolStripMenuItem";
+            this.cutToolStripMenuItem.Text = "Cu&t";
+            this.pasteToolStripMenuItem.Name = "pasteToolStripMenuItem";
+            this.pasteToolStripMenuItem.Text = "&Paste";
+            this.appendToolStripMenuItem.Name = "appendToolStripMenuItem";
+            this.appendToolStripMenuItem.Text = "&Append";
+            this.pasteInExcelCSVFormatToolStripMenuItem.Name = "pasteInExcelCSVFormatToolStripMenuItem";
+            this.pasteInExcelCSVFormatToolStripMenuItem.Text = "Paste CS&V";
+            this.selectAllToolStripMenuItem.Name = "selectAllToolStripMenuItem";
+            this.selectAllToolStripMenuItem.Text = "Select &all";
+            this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
+            this.viewToolStripMenuItem.Text = "&View";
+            this.toolBarToolStripMenuItem.Name = "toolBarToolStripMenuItem";
+            this.toolBarToolStripMenuItem.Text = "&Toolbar";
+            this.statusBarToolStripMenuItem.Name = "statusBarToolStripMenuItem";
+            this.statusBarToolStripMenuItem.Text = "&Status bar";
+            this.showKeyboardMappingToolStripMenuItem.Name = "showKeyboardMappingToolStripMenuItem";
+            this.showKeyboardMappingToolStripMenuItem.Text = "&Keyboard";
+            this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+            this.toolsToolStripMenuItem.Text = "&Tools";
+            this.customizeToolStripMenuItem.Name = "customizeToolStripMenuItem";
+            this.customizeToolStripMenuItem.Text = "&Customize...";
+            this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
+            this.optionsToolStripMenuItem.Text = "&Options...";
+            this.keyboardLayoutToolStripMenuItem.Name = "keyboardLayoutToolStripMenuItem";
+            this.keyboardLayoutToolStripMenuItem.Text = "&Keyboard layout...";
+            this.licenseToolStripMenuItem.Name = "licenseToolStripMenuItem";
+            this.licenseToolStripMenuItem.Text = "&License...";
+            this.configurationToolStripMenuItem.Name = "configurationToolStripMenuItem";
+            this.configurationToolStripMenuItem.Text = "Con&figuration";
+            this.importToolStripMenuItem.Name = "importToolStripMenuItem";
+            this.importToolStripMenuItem.Text = "&Import...";
+            this.exportToolStripMenuItem.Name = "exportToolStripMenuItem";
+            this.exportToolStripMenuItem.Text = "&Export...";
+            this.resetToolStripMenuItem.Name = "resetToolStripMenuItem";
+            this.resetToolStripMenuItem.Text = "&Reset";
+            this.detailsToolStripMenuItem.Name = "detailsToolStripMenuItem";
+            this.detailsToolStripMenuItem.Text = "&Details...";
+            this.saveShortcutToolStripMenuItem.Name = "saveShortcutToolStripMenuItem";
+            this.saveShortcutToolStripMenuItem.Text = "Save s&hortcut...";
+            this.logTrafficToolStripMenuItem.Name = "logTrafficToolStripMenuItem";
+            this.logTrafficToolStripMenuItem.Text = "&Log traffic...";
+            this.macroToolStripMenuItem.Name = "macroToolStripMenuItem";
+            this.macroToolStripMenuItem.Text = "&Macro";
+            this.startrecordMacroToolStripMenuItem.Name = "startrecordMacroToolStripMenuItem";
+            this.startrecordMacroToolStripMenuItem.Text = "&Record...";
+            this.stopRecordingToolStripMenuItem.Name = "stopRecordingToolStripMenuItem";
+            this.stopRecordingToolStripMenuItem.Text = "&Stop recording";
+            this.playMacroToolStripMenuItem.Name = "playMacroToolStripMenuItem";
+            this.playMacroToolStripMenuItem.Text = "&Play";
+            this.editMacroToolStripMenuItem.Name = "editMacroToolStripMenuItem";
+            this.editMacroToolStripMenuItem.Text = "&Edit";
+            this.transferToolStripMenuItem.Name = "transferToolStripMenuItem";
+            this.transferToolStripMenuItem.Text = "T&ransfer";
+            this.sendFileToServerToolStripMenuItem.Name = "sendFileToServerToolStripMenuItem";
+            this.sendFileToServerToolStripMenuItem.Text = "&Send file to host...";
+            this.receiveFileFromServerToolStripMenuItem.Name = "receiveFileFromServerToolStripMenuItem";
+            this.receiveFileFromServerToolStripMenuItem.Text = "&Receive file from host...";
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Text = "&Help";
+            this.contentsToolStripMenuItem.Name = "contentsToolStripMenuItem";
+            this.contentsToolStripMenuItem.Text = "&Contents";
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Text = "&About...";
+            this.contentsToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.contentsToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.aboutToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.aboutToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.importToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.importToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.exportToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.exportToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.resetToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.resetToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.logTrafficToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.logTrafficToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.startrecordMacroToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.startrecordMacroToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.stopRecordingToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.stopRecordingToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.editMacroToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.editMacroToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.playMacroToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.playMacroToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.macroToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.macroToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.configurationToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.configurationToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.saveShortcutToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.saveShortcutToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.keyboardLayoutToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.keyboardLayoutToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.licenseToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.licenseToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.optionsToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.optionsToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.customizeToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.customizeToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.statusBarToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.statusBarToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.toolBarToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.toolBarToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.pasteInExcelCSVFormatToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.pasteInExcelCSVFormatToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.pasteToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.pasteToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.appendToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.appendToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.selectAllToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.selectAllToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.cutToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.cutToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.copyToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.copyToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.mailToolStripMenuItem1.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.mailToolStripMenuItem1.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.exitToolStripMenuItem1.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.exitToolStripMenuItem1.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.printToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.printToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.pagesetupToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.pagesetupToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.printPreviewToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.printPreviewToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.connectToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.connectToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.disconnectToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.disconnectToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.newSessionToolStripMenuItem.MouseHover += new System.EventHandler(this.ShowmenuInfo);
+            this.newSessionToolStripMenuItem.MouseLeave += new System.EventHandler(this.ClearmenuInfo);
+            this.fileToolStripMenuItem1.Click += new System.EventHandler(this.fileToolStripMenuItem1_Click);
+            this.newSessionToolStripMenuItem.Click += new System.EventHandler(this.menu_new_edit_Click);
+            this.disconnectToolStripMenuItem.Click += new System.EventHandler(this.menuDisconnect_Click);
+            this.printToolStripMenuItem.Click += new System.EventHandler(this.OnPrintClick);
+            this.printPreviewToolStripMenuItem.Click += new System.EventHandler(this.printPreviewDialogButton_Click);
+            this.pagesetupToolStripMenuItem.Click += new System.EventHandler(this.pageSetupButton_Click);
+            this.mailToolStripMenuItem1.Click += new System.EventHandler(this.menuMail_Click);
+            this.exitToolStripMenuItem1.Click += new System.EventHandler(this.menuExit_Click);
+            this.copyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripButton_Click);
+            this.cutToolStripMenuItem.Click += new System.EventHandler(this.cutToolStripButton_Click);
+            this.pasteToolStripMenuItem.Click += new System.EventHandler(this.pasteToolStripButton_Click);
+            this.appendToolStripMenuItem.Click += new System.EventHandler(this.appendToolStripMenuItem_Click);
+            this.pasteInExcelCSVFormatToolStripMenuItem.Click += new System.EventHandler(this.pasteInExcelCSVFormatToolStripMenuItem_Click);
+            this.selectAllToolStripMenuItem.Click += new System.EventHandler(this.selectAllToolStripMenuItem_Click);
+            this.toolBarToolStripMenuItem.Click += new System.EventHandler(this.Ontoolbartoggle);
+            this.showKeyboardMappingToolStripMenuItem.Click += new System.EventHandler(this.showKeyboardMappingToolStripMenuItem_Click);
+            this.customizeToolStripMenuItem.Click += new System.EventHandler(this.OncustomizeToolStripMenuItem_Click);
+            this.optionsToolStripMenuItem.Click += new System.EventHandler(this.options_Click);
+            this.keyboardLayoutToolStripMenuItem.Click += new System.EventHandler(this.keyboardLayoutToolStripMenuItem_Click);
+            this.licenseToolStripMenuItem.Click += new System.EventHandler(this.licenseToolStripMenuItem_Click);
+            this.importToolStripMenuItem.Click += new System.EventHandler(this.importToolStripMenuItem_Click);
+            this.exportToolStripMenuItem.Click += new System.EventHandler(this.exportToolStripMenuItem_Click);
+            this.resetToolStripMenuItem.Click += new System.EventHandler(this.resetToolStripMenuItem_Click);
+            this.detailsToolStripMenuItem.Click += new System.EventHandler(this.detailsToolStripMenuItem_Click);
+            this.saveShortcutToolStripMenuItem.Click += new System.EventHandler(this.saveShortcutToolStripMenuItem_Click);
+            this.logTrafficToolStripMenuItem.Click += new System.EventHandler(this.logTrafficToolStripMenuItem_Click);
+            this.macroToolStripMenuItem.Click += new System.EventHandler(this.macroToolStripMenuItem_Click);
+            this.startrecordMacroToolStripMenuItem.Click += new System.EventHandler(this.startrecordMacroToolStripMenuItem_Click);
+            this.stopRecordingToolStripMenuItem.Click += new System.EventHandler(this.stopRecordingToolStripMenuItem_Click);
+            this.sendFileToServerToolStripMenuItem.Click += new System.EventHandler(this.do_send_file);
+            this.receiveFileFromServerToolStripMenuItem.Click += new System.EventHandler(this.receive_file_from_server);
+            this.contentsToolStripMenuItem.Click += new System.EventHandler(this.contentsToolStripMenuItem_Click);
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.about_Click);
+            // toolStrip1: do_toolbar fills it from the saved layout
+            this.toolStrip1.Name = "toolStrip1";
+            this.f1ToolStripButton.Name = AppStrings.Messages.DL();
+            this.f1ToolStripButton.Text = AppStrings.Messages.EC();
+            this.f1ToolStripButton.ToolTipText = "PF1";
+            this.f1ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f1ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f2ToolStripButton.Name = AppStrings.Messages.Dl();
+            this.f2ToolStripButton.Text = AppStrings.Messages.Ec();
+            this.f2ToolStripButton.ToolTipText = "PF2";
+            this.f2ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f2ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f3ToolStripButton.Name = AppStrings.Messages.DM();
+            this.f3ToolStripButton.Text = AppStrings.Messages.ED();
+            this.f3ToolStripButton.ToolTipText = "PF3";
+            this.f3ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f3ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f4ToolStripButton.Name = AppStrings.Messages.Dm();
+            this.f4ToolStripButton.Text = AppStrings.Messages.Ed();
+            this.f4ToolStripButton.ToolTipText = "PF4";
+            this.f4ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f4ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f5ToolStripButton.Name = AppStrings.Messages.DN();
+            this.f5ToolStripButton.Text = AppStrings.Messages.EE();
+            this.f5ToolStripButton.ToolTipText = "PF5";
+            this.f5ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f5ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f6ToolStripButton.Name = AppStrings.Messages.Dn();
+            this.f6ToolStripButton.Text = AppStrings.Messages.Ee();
+            this.f6ToolStripButton.ToolTipText = "PF6";
+            this.f6ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f6ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f7ToolStripButton.Name = AppStrings.Messages.DO();
+            this.f7ToolStripButton.Text = AppStrings.Messages.EF();
+            this.f7ToolStripButton.ToolTipText = "PF7";
+            this.f7ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f7ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f8ToolStripButton.Name = AppStrings.Messages.Do();
+            this.f8ToolStripButton.Text = AppStrings.Messages.Ef();
+            this.f8ToolStripButton.ToolTipText = "PF8";
+            this.f8ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f8ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f9ToolStripButton.Name = AppStrings.Messages.DP();
+            this.f9ToolStripButton.Text = AppStrings.Messages.EG();
+            this.f9ToolStripButton.ToolTipText = "PF9";
+            this.f9ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f9ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f10ToolStripButton.Name = AppStrings.Messages.Dp();
+            this.f10ToolStripButton.Text = AppStrings.Messages.Eg();
+            this.f10ToolStripButton.ToolTipText = "PF10";
+            this.f10ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f10ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f11ToolStripButton.Name = AppStrings.Messages.DQ();
+            this.f11ToolStripButton.Text = AppStrings.Messages.EH();
+            this.f11ToolStripButton.ToolTipText = "PF11";
+            this.f11ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f11ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f12ToolStripButton.Name = AppStrings.Messages.Dq();
+            this.f12ToolStripButton.Text = AppStrings.Messages.Eh();
+            this.f12ToolStripButton.ToolTipText = "PF12";
+            this.f12ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f12ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f13ToolStripButton.Name = AppStrings.Messages.DR();
+            this.f13ToolStripButton.Text = AppStrings.Messages.EI();
+            this.f13ToolStripButton.ToolTipText = "PF13";
+            this.f13ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f13ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f14ToolStripButton.Name = AppStrings.Messages.Dr();
+            this.f14ToolStripButton.Text = AppStrings.Messages.Ei();
+            this.f14ToolStripButton.ToolTipText = "PF14";
+            this.f14ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f14ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f15ToolStripButton.Name = AppStrings.Messages.DS();
+            this.f15ToolStripButton.Text = AppStrings.Messages.EJ();
+            this.f15ToolStripButton.ToolTipText = "PF15";
+            this.f15ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f15ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f16ToolStripButton.Name = AppStrings.Messages.Ds();
+            this.f16ToolStripButton.Text = AppStrings.Messages.Ej();
+            this.f16ToolStripButton.ToolTipText = "PF16";
+            this.f16ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f16ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f17ToolStripButton.Name = AppStrings.Messages.DT();
+            this.f17ToolStripButton.Text = AppStrings.Messages.EK();
+            this.f17ToolStripButton.ToolTipText = "PF17";
+            this.f17ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f17ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f18ToolStripButton.Name = AppStrings.Messages.Dt();
+            this.f18ToolStripButton.Text = AppStrings.Messages.Ek();
+            this.f18ToolStripButton.ToolTipText = "PF18";
+            this.f18ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f18ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f19ToolStripButton.Name = AppStrings.Messages.DU();
+            this.f19ToolStripButton.Text = AppStrings.Messages.EL();
+            this.f19ToolStripButton.ToolTipText = "PF19";
+            this.f19ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f19ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f20ToolStripButton.Name = AppStrings.Messages.Du();
+            this.f20ToolStripButton.Text = AppStrings.Messages.El();
+            this.f20ToolStripButton.ToolTipText = "PF20";
+            this.f20ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f20ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f21ToolStripButton.Name = AppStrings.Messages.DV();
+            this.f21ToolStripButton.Text = AppStrings.Messages.EM();
+            this.f21ToolStripButton.ToolTipText = "PF21";
+            this.f21ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f21ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f22ToolStripButton.Name = AppStrings.Messages.Dv();
+            this.f22ToolStripButton.Text = AppStrings.Messages.Em();
+            this.f22ToolStripButton.ToolTipText = "PF22";
+            this.f22ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f22ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f23ToolStripButton.Name = AppStrings.Messages.DW();
+            this.f23ToolStripButton.Text = AppStrings.Messages.EN();
+            this.f23ToolStripButton.ToolTipText = "PF23";
+            this.f23ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f23ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.f24ToolStripButton.Name = AppStrings.Messages.Dw();
+            this.f24ToolStripButton.Text = AppStrings.Messages.En();
+            this.f24ToolStripButton.ToolTipText = "PF24";
+            this.f24ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.f24ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.dupToolStripButton.Name = AppStrings.Messages.dA();
+            this.dupToolStripButton.Text = AppStrings.Messages.GN();
+            this.dupToolStripButton.ToolTipText = "DUP";
+            this.dupToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.dupToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.eofToolStripButton.Name = AppStrings.Messages.DZ();
+            this.eofToolStripButton.Text = AppStrings.Messages.GM();
+            this.eofToolStripButton.ToolTipText = "Erase EOF";
+            this.eofToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.eofToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.erasefieldToolStripButton.Name = AppStrings.Messages.Dz();
+            this.erasefieldToolStripButton.Text = AppStrings.Messages.Gm();
+            this.erasefieldToolStripButton.ToolTipText = "Erase field";
+            this.erasefieldToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.erasefieldToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.pa1ToolStripButton.Name = AppStrings.Messages.Dx();
+            this.pa1ToolStripButton.Text = AppStrings.Messages.eE();
+            this.pa1ToolStripButton.ToolTipText = "PA1";
+            this.pa1ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.pa1ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.pa2ToolStripButton.Name = AppStrings.Messages.DY();
+            this.pa2ToolStripButton.Text = AppStrings.Messages.ee();
+            this.pa2ToolStripButton.ToolTipText = "PA2";
+            this.pa2ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.pa2ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.pa3ToolStripButton.Name = AppStrings.Messages.Dy();
+            this.pa3ToolStripButton.Text = AppStrings.Messages.eF();
+            this.pa3ToolStripButton.ToolTipText = "PA3";
+            this.pa3ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.pa3ToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.fmToolStripButton.Name = AppStrings.Messages.DX();
+            this.fmToolStripButton.Text = AppStrings.Messages.Er();
+            this.fmToolStripButton.ToolTipText = "Field mark";
+            this.fmToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.fmToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.clearToolStripButton.Name = AppStrings.Messages.da();
+            this.clearToolStripButton.Text = AppStrings.Messages.Gn();
+            this.clearToolStripButton.ToolTipText = "Clear";
+            this.clearToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.clearToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.eraseToolStripButton.Name = AppStrings.Messages.dB();
+            this.eraseToolStripButton.Text = AppStrings.Messages.GO();
+            this.eraseToolStripButton.ToolTipText = "Erase input";
+            this.eraseToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.eraseToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.attnToolStripButton.Name = AppStrings.Messages.db();
+            this.attnToolStripButton.Text = AppStrings.Messages.Go();
+            this.attnToolStripButton.ToolTipText = "Attn";
+            this.attnToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.attnToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.sysreqToolStripButton.Name = AppStrings.Messages.dC();
+            this.sysreqToolStripButton.Text = AppStrings.Messages.GP();
+            this.sysreqToolStripButton.ToolTipText = "SysReq";
+            this.sysreqToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.sysreqToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.hexToolStripButton.Name = AppStrings.Messages.dc();
+            this.hexToolStripButton.Text = AppStrings.Messages.Gp();
+            this.hexToolStripButton.ToolTipText = "Hex character";
+            this.hexToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.hexToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.helpToolStripButton.Name = AppStrings.Messages.Dk();
+            this.helpToolStripButton.Text = AppStrings.Messages.bl();
+            this.helpToolStripButton.ToolTipText = "Help";
+            this.helpToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.helpToolStripButton.Click += new System.EventHandler(this.ToolStripButton_Click);
+            this.connectToolStripButton.Name = AppStrings.Messages.DH();
+            this.connectToolStripButton.Text = "Connect";
+            this.connectToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.connectToolStripButton.Click += new System.EventHandler(this.menuConnect_Click);
+            this.disconnectToolStripButton.Name = AppStrings.Messages.Dh();
+            this.disconnectToolStripButton.Text = "Disconnect";
+            this.disconnectToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.disconnectToolStripButton.Click += new System.EventHandler(this.menuDisconnect_Click);
+            this.printToolStripButton.Name = AppStrings.Messages.DI();
+            this.printToolStripButton.Text = "Print";
+            this.printToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.printToolStripButton.Click += new System.EventHandler(this.OnPrintClick);
+            this.cameraToolStripButton.Name = AppStrings.Messages.DJ();
+            this.cameraToolStripButton.Text = "Copy screen as image";
+            this.cameraToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.cameraToolStripButton.Click += new System.EventHandler(this.copy_screen_to_clipboard_as_img);
+            this.macrorunToolStripButton.Name = AppStrings.Messages.Di();
+            this.macrorunToolStripButton.Text = "Play macro";
+            this.macrorunToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.macrorunToolStripButton.Click += new System.EventHandler(this.macrorunToolStripButton_Click);
+            this.copyToolStripButton.Name = AppStrings.Messages.Dj();
+            this.copyToolStripButton.Text = "Copy";
+            this.copyToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.copyToolStripButton.Click += new System.EventHandler(this.copyToolStripButton_Click);
+            this.pasteToolStripButton.Name = AppStrings.Messages.DK();
+            this.pasteToolStripButton.Text = "Paste";
+            this.pasteToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.pasteToolStripButton.Click += new System.EventHandler(this.pasteToolStripButton_Click);
+            this.toolStripSeparator.Name = AppStrings.Messages.dD();
+            this.toolStripSeparator1.Name = AppStrings.Messages.dd();
+            this.toolStripSeparator2.Name = AppStrings.Messages.dE();
+            this.toolStripSeparator3.Name = AppStrings.Messages.de();
+            this.toolStripSeparator5.Name = AppStrings.Messages.dF();
+            this.toolStripSeparator6.Name = AppStrings.Messages.df();
+            this.toolStripSeparator7.Name = AppStrings.Messages.dG();
+            // statusStrip1
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.status_xcor, this.StatusConnection, this.status_ctrl, this.status_online, this.status_lastkey, this.StatusMode, this.status_insert, this.status_shift, this.status_luname });
+            this.statusStrip1.Name = "statusStrip1";
+            this.status_xcor.Name = "status_xcor";
+            this.StatusConnection.Name = "StatusConnection";
+            this.status_ctrl.Name = "status_ctrl";
+            this.status_online.Name = "status_online";
+            this.status_lastkey.Name = "status_lastkey";
+            this.StatusMode.Name = "StatusMode";
+            this.status_insert.Name = "status_insert";
+            this.status_shift.Name = "status_shift";
+            this.status_luname.Name = "status_luname";
+            this.StatusConnection.Spring = true;
+            this.StatusConnection.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.status_xcor.Paint += new System.Windows.Forms.PaintEventHandler(this.xcor_paint);
+            this.status_online.Click += new System.EventHandler(this.status_online_Click);
+            this.status_insert.Click += new System.EventHandler(this.status_insert_Click);
+            this.StatusMode.Click += new System.EventHandler(this.status_xwait_Click);
+            // print components
+            this.printDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument_BeginPrint);
+            this.printDocument.EndPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument_EndPrint);
+            this.printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument_PrintPage);
+            this.printDocument.QueryPageSettings += new System.Drawing.Printing.QueryPageSettingsEventHandler(this.printDocument_QueryPageSettings);
+            this.customizeToolStrip1.SelectedToolStripChanged += new ChangedHandler(this.customizeToolStrip1_SelectedToolStripChanged);
+            // TerminalForm
+            this.ClientSize = new System.Drawing.Size(800, 600);
+            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.KeyPreview = false;
+            this.Name = "TerminalForm";
+            this.Text = "Terminal";
+            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+            this.Activated += new System.EventHandler(this.Form1_Activate);
+            this.Deactivate += new System.EventHandler(this.Form1_Deactivate);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
         private void calc_fontsize(System.Drawing.Graphics g )
         {
             System.Drawing.Font myfont;
@@ -120,7 +710,7 @@ namespace Terminal
                 grp.ReleaseHdc(hdc);
                 System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
                 grp.FillRectangle(brush, myrect);
-                string text = this.Emulator.bytes_to_string(tegn, 0, MAX_TOOLBAR_ITEMS);
+                string text = this.Emulator.DecodeText(tegn, 0, MAX_TOOLBAR_ITEMS);
                 System.Drawing.Point location = new System.Drawing.Point(charwidth + start_x, charheight);
                 System.Windows.Forms.TextRenderer.DrawText(grp, text, myfont, location, System.Drawing.Color.Red, my_flag);
 
@@ -139,7 +729,7 @@ namespace Terminal
                 grp2.FillRectangle(brush, myrect);
                 for (int cnt = 0; cnt < MAX_LENGTH; cnt++)
                 {
-                    string text = this.Emulator.bytes_to_string(tegn, cnt, 1);
+                    string text = this.Emulator.DecodeText(tegn, cnt, 1);
                     System.Drawing.Point location = new System.Drawing.Point((charwidth + start_x) * (cnt + 1), charheight);
                     System.Windows.Forms.TextRenderer.DrawText(grp2, text, myfont, location, System.Drawing.Color.Red, my_flag);
                 }
@@ -240,8 +830,8 @@ namespace Terminal
 
         private void Form1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            int n_cursor_ycor = Emulator.current_row / Emulator.cols;
-            int n_cursor_xcor = Emulator.current_row - (n_cursor_ycor * Emulator.cols);
+            int n_cursor_ycor = Emulator.CursorAddress / Emulator.ScreenColumns;
+            int n_cursor_xcor = Emulator.CursorAddress - (n_cursor_ycor * Emulator.ScreenColumns);
             n_cursor_xcor = n_cursor_xcor + 1;
             n_cursor_ycor = n_cursor_ycor + 1;
 
@@ -333,13 +923,13 @@ namespace Terminal
                 }
 
 
-                if (Connection != null && Connection.connected())
+                if (Connection != null && Connection.IsConnected())
                 {
                     is_connected = true;
                     if (status_online.Text.CompareTo(AppStrings.Messages.fR()) == 0) StatusConnection.Text = AppStrings.Messages.W();
                     connect_time_counter = 0;
 
-                    if (Emulator.command_flag_M)
+                    if (Emulator.Recording)
                     {
                         this.status_online.ForeColor = System.Drawing.Color.Green;
                         this.status_online.Text = AppStrings.Messages.fr();
@@ -355,7 +945,7 @@ namespace Terminal
                         {
                             this.status_luname.Text = AppStrings.Messages.W();
                         }
-                        if (Sessions[CurrentSessionIndex].is_ansi)
+                        if (Sessions[CurrentSessionIndex].UseSsl)
                         {
                             this.status_online.Text = AppStrings.Messages.fS() + this.LastHostInput;
                         }
@@ -522,7 +1112,7 @@ namespace Terminal
                                     }
 
 
-                                    string string1 = this.Emulator.bytes_to_string(abe, start, teller);
+                                    string string1 = this.Emulator.DecodeText(abe, start, teller);
                                     System.Drawing.Point location = new System.Drawing.Point((start - 1) * charwidth, my_extra_height + (dy - 1) * charheight);
 
 
@@ -593,7 +1183,7 @@ namespace Terminal
 
             for (int cnt = 0; cnt < 20; cnt++)
             {
-                if (this.Sessions[cnt].in_use)
+                if (this.Sessions[cnt].InUse)
                 {
                     mycount++;
                 }
@@ -609,7 +1199,7 @@ namespace Terminal
         {
             bool is_connected = false;
             string tpath;
-            if (Connection != null && Connection.connected())
+            if (Connection != null && Connection.IsConnected())
             {
                 is_connected = true;
             }
@@ -640,7 +1230,7 @@ namespace Terminal
             {
                 int macro_count = antal_macro_files();
 
-                if (Emulator.command_flag_M)
+                if (Emulator.Recording)
                 {
                     stopRecordingToolStripMenuItem.Enabled = true;
                     playMacroToolStripMenuItem.Enabled = false;
@@ -649,7 +1239,7 @@ namespace Terminal
                 }
                 else
                 {
-                    if (Emulator.command_flag_M)
+                    if (Emulator.Recording)
                     {
                         startrecordMacroToolStripMenuItem.Enabled = false;
                     }
@@ -739,12 +1329,12 @@ namespace Terminal
                 this.connectToolStripMenuItem.DropDownItems.Clear();
                 for (int l1 = 0; l1 < 20; l1++)
                 {
-                    if (this.Sessions[l1].in_use && this.Sessions[l1].hostname_and_port.Length > 0)
+                    if (this.Sessions[l1].InUse && this.Sessions[l1].Name.Length > 0)
                     {
                         item = new System.Windows.Forms.ToolStripMenuItem();
-                        item.Name = this.Sessions[l1].hostname_and_port;
+                        item.Name = this.Sessions[l1].Name;
                         item.Size = new System.Drawing.Size(155, 22);
-                        item.Text = this.Sessions[l1].hostname_and_port;
+                        item.Text = this.Sessions[l1].Name;
                         item.Click += new System.EventHandler(this.connect_name_Click);
                         connectToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { item });
                     }
@@ -760,9 +1350,9 @@ namespace Terminal
             bool is_New = text.StartsWith(AppStrings.Messages.fu());
             for (int keep_alive_counter = 0; keep_alive_counter < 20; keep_alive_counter++)
             {
-                if (Sessions[keep_alive_counter].in_use)
+                if (Sessions[keep_alive_counter].InUse)
                 {
-                    if (is_New || text.CompareTo(Sessions[keep_alive_counter].hostname_and_port) == 0)
+                    if (is_New || text.CompareTo(Sessions[keep_alive_counter].Name) == 0)
                     {
                         CurrentSessionIndex = keep_alive_counter;
                         Connect(false);
@@ -779,7 +1369,7 @@ namespace Terminal
             this.statusBarToolStripMenuItem.Checked = this.statusStrip1.Visible;
             this.toolBarToolStripMenuItem.Checked = this.toolStrip1.Visible;
 
-            if (Connection != null && Connection.connected())
+            if (Connection != null && Connection.IsConnected())
             {
                 is_connected = true;
             }
@@ -885,7 +1475,7 @@ namespace Terminal
             try
             {
 
-                if ((is_connected) && (Emulator.command_flag_M == false) && (System.Windows.Forms.Clipboard.ContainsText() == true))
+                if ((is_connected) && (Emulator.Recording == false) && (System.Windows.Forms.Clipboard.ContainsText() == true))
                 {
                     if (pasteToolStripMenuItem.Enabled == false)
                     {
@@ -987,11 +1577,11 @@ namespace Terminal
                 keep_alive_counter = 0;
                 if (CurrentSessionIndex < 20)
                 {
-                    if (Sessions[CurrentSessionIndex].keepalive)
+                    if (Sessions[CurrentSessionIndex].SendKeepAlive)
                     {
-                        if ((Connection != null && Connection.connected()))
+                        if ((Connection != null && Connection.IsConnected()))
                         {
-                            Connection.telnet.send_keep_alive();
+                            Connection.Protocol.RequestTimingMark();
                         }
                     }
                 }
@@ -1000,7 +1590,7 @@ namespace Terminal
 
         protected override void OnMouseWheel(System.Windows.Forms.MouseEventArgs e)
         {
-            if (Connection != null && Connection.connected())
+            if (Connection != null && Connection.IsConnected())
             {
                 int my_int = e.Delta;
                 if (this.ShowMenuBar)

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Terminal;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Terminal.Tests
+{
+    /// <summary>
+    /// Runs a TerminalForm the way Program.Main does, on its own UI thread, with the settings
+    /// reset first. Modal dialogs and message boxes that open are handed to the handlers the test
+    /// queued, in order; message boxes no handler takes are closed and their texts kept.
+    /// </summary>
+    sealed class Ui : IDisposable
+    {
+        public TerminalForm Form;
+        public readonly List<string> MessageTexts = new List<string>();
+        private readonly Queue<Func<Form, bool>> handlers = new Queue<Func<Form, bool>>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly Thread thread;
+        private Exception failure;
+
+        public Ui()
+        {
+            tn3270.Properties.Settings.Default.Reset();
+            ManualResetEvent shown = new ManualResetEvent(false);
+            thread = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => failure = e.Exception;
+                Application.Idle += OnIdle;
+                Form = new TerminalForm();
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+                Application.Idle -= OnIdle;
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(shown.WaitOne(30000), "the main window did not open");
+        }
+
+        /// <summary>The next modal form of type T goes to handle, which may fill and close it.</summary>
+        public void OnDialog<T>(Action<T> handle) where T : Form
+        {
+            lock (handlers)
+                handlers.Enqueue(f => { if (!(f is T)) return false; handle((T)f); return true; });
+        }
+
+        /// <summary>The next message box is answered with the button captioned answer.</summary>
+        public void OnMessage(string answer)
+        {
+            lock (handlers)
+                handlers.Enqueue(f =>
+                {
+                    if (!IsMessageBox(f)) return false;
+                    MessageTexts.Add(MessageText(f));
+                    foreach (Control c in f.Controls)
+                        if (c is Button && c.Text == answer) ((Button)c).PerformClick();
+                    return true;
+                });
+        }
+
+        private static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        private static string MessageText(Form f)
+        {
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return f.Text + ": " + (text == null ? "" : text.GetValue(f));
+        }
+
+        private void OnIdle(object sender, EventArgs e)
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (f == Form || !f.Visible || !f.Modal || seen.Contains(f))
+                    continue;
+                seen.Add(f);
+                Func<Form, bool> handler = null;
+                lock (handlers)
+                    if (handlers.Count > 0 && handlers.Peek()(f))
+                        handler = handlers.Dequeue();
+                if (handler == null && IsMessageBox(f))
+                {
+                    MessageTexts.Add(MessageText(f));
+                    f.Close();
+                }
+                else if (handler == null && f is LicenseDialog2)
+                    f.Close();
+            }
+        }
+
+        /// <summary>Runs action on the UI thread and returns when it is done.</summary>
+        public void Do(Action<TerminalForm> action)
+        {
+            Form.Invoke(action, Form);
+            if (failure != null) throw new Exception("UI thread failed", failure);
+        }
+
+        /// <summary>Starts action on the UI thread without waiting, for one that opens a modal dialog.</summary>
+        public void Begin(Action<TerminalForm> action)
+        {
+            Form.BeginInvoke(action, Form);
+        }
+
+        public T Get<T>(Func<TerminalForm, T> read)
+        {
+            return (T)Form.Invoke(read, Form);
+        }
+
+        /// <summary>Waits until condition, read on the UI thread, holds.</summary>
+        public void WaitFor(Func<TerminalForm, bool> condition, string what, int ms = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!Get(condition))
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>A private member of the form, for the controls the designer keeps private.</summary>
+        public T Field<T>(string name)
+        {
+            return (T)typeof(TerminalForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+        }
+
+        /// <summary>Clicks the named menu item or toolbar button as the user does.</summary>
+        public void Click(string name)
+        {
+            ToolStripItem item = Field<ToolStripItem>(name);
+            Begin(f => item.PerformClick());
+        }
+
+        public void Dispose()
+        {
+            if (thread.IsAlive)
+            {
+                Form.BeginInvoke(new Action(() => { Form.ExitRequested2 = true; Form.Close(); }));
+                if (!thread.Join(20000))
+                    thread.Abort();
+            }
+        }
+    }
+
+    static class FormCollectionExtensions
+    {
+        public static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms)
+                yield return f;
+        }
+    }
+}
