@@ -307,7 +307,7 @@ namespace Terminal
                     {
                         found = true;
                         string luname = AppStrings.Messages.W();
-                        for (; idx < sb_index && sb_data[idx] != IAC; idx++)
+                        for (idx++; idx < sb_index && sb_data[idx] != IAC; idx++)
                         {
                             luname += Convert.ToChar(sb_data[idx]).ToString();
                         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -76,7 +77,7 @@ namespace Terminal.Tests
 
         private void OnIdle(object sender, EventArgs e)
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
             {
                 if (f == Form || !f.Visible || !f.Modal || seen.Contains(f))
                     continue;
@@ -119,9 +120,52 @@ namespace Terminal.Tests
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             while (!Get(condition))
             {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "; open: " + Get(f => string.Join(", ", Application.OpenForms.Cast<Form>().Select(o => o.GetType().Name + (o.Modal ? "(modal)" : ""))))
+                    + "; messages: " + string.Join(" | ", MessageTexts));
                 Thread.Sleep(50);
             }
+        }
+
+        /// <summary>Makes session slot a session to host:port and connects it as the session
+        /// manager does.</summary>
+        public void Connect(HostStandIn.Host host, int slot = 0, bool tls = false, Action<Session[]> edit = null)
+        {
+            Do(f =>
+            {
+                f.Sessions[slot].InUse = true;
+                f.Sessions[slot].Name = "stand-in " + slot;
+                f.Sessions[slot].Address = "127.0.0.1";
+                f.Sessions[slot].Port = tls ? host.TlsPort : host.Port;
+                f.Sessions[slot].UseSsl = tls;
+                if (edit != null)
+                    edit(f.Sessions);
+                f.CurrentSessionIndex = slot;
+                f.Connect(false);
+            });
+        }
+
+        /// <summary>Presses a key as WinForms delivers it: KeyDown, then KeyPress for a character.</summary>
+        public void Key(Keys key, char typed = '\0')
+        {
+            Do(f =>
+            {
+                Invoke(f, "OnKeyDown", new KeyEventArgs(key));
+                if (typed != '\0')
+                    Invoke(f, "OnKeyPress", new KeyPressEventArgs(typed));
+                Invoke(f, "OnKeyUp", new KeyEventArgs(key));
+            });
+        }
+
+        /// <summary>Types text as the user does, a key at a time.</summary>
+        public void Type(string text)
+        {
+            foreach (char c in text)
+                Key((Keys)char.ToUpperInvariant(c), c);
+        }
+
+        private static void Invoke(object target, string method, object argument)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { argument.GetType() }, null).Invoke(target, new[] { argument });
         }
 
         /// <summary>A private member of the form, for the controls the designer keeps private.</summary>
@@ -145,15 +189,6 @@ namespace Terminal.Tests
                 if (!thread.Join(20000))
                     thread.Abort();
             }
-        }
-    }
-
-    static class FormCollectionExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms)
-                yield return f;
         }
     }
 }
