@@ -19,6 +19,11 @@ namespace Terminal.Tests
             host.Dispose();
         }
 
+        private static void WaitForScreen(Ui ui)
+        {
+            ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN"), "the host's screen");
+        }
+
         [Fact]
         public void ConnectsShowsTheScreenAndSendsTypedFieldsWithEnter()
         {
@@ -26,12 +31,64 @@ namespace Terminal.Tests
             {
                 ui.Connect(host);
                 host.WaitFor("query reply");
-                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN"), "the host's screen");
+                WaitForScreen(ui);
                 ui.Type("hello");
                 ui.Key(Keys.Tab);
                 ui.Type("secret");
                 ui.Key(Keys.Return);
                 Assert.Contains("Input='hello' Password='secret'", host.WaitFor("in ENTER"));
+                ui.WaitFor(f => f.GetRowText(11).Contains("INPUT: 'hello'"), "the host's answer");
+            }
+        }
+
+        [Fact]
+        public void AidKeysAttnAndSysReqReachTheHost()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Connect(host);
+                WaitForScreen(ui);
+                ui.Key(Keys.F3);
+                host.WaitFor("in PF3");
+                ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
+                ui.Key(Keys.F5, '\0');
+                host.WaitFor("in PF5");
+                ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
+                ui.Do(f => ui.Field<ToolStripButton>("pa1ToolStripButton").PerformClick());
+                host.WaitFor("in PA1");
+                ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
+                ui.Do(f => ui.Field<ToolStripButton>("attnToolStripButton").PerformClick());
+                host.WaitFor("in ATTN");
+                ui.Do(f => ui.Field<ToolStripButton>("sysreqToolStripButton").PerformClick());
+                host.WaitFor("in SYSREQ");
+                ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
+                ui.Do(f => ui.Field<ToolStripButton>("clearToolStripButton").PerformClick());
+                host.WaitFor("in CLEAR");
+            }
+        }
+
+        [Fact]
+        public void Tn3270eSessionAsksForItsLuNameAndShowsIt()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Connect(host, edit: s => { s[0].UseTn3270e = true; s[0].LuName = "TERM0042"; });
+                Assert.Contains("lu TERM0042", host.WaitFor("tn3270e type"));
+                WaitForScreen(ui);
+                ui.WaitFor(f => ui.Field<ToolStripStatusLabel>("status_luname").Text == "TERM0042", "the LU name in the status bar");
+                ui.Key(Keys.Return);
+                host.WaitFor("in ENTER");
+            }
+        }
+
+        [Fact]
+        public void KeepAliveSendsATimingMark()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Connect(host, edit: s => s[0].SendKeepAlive = true);
+                WaitForScreen(ui);
+                host.WaitFor("timing mark answered", 20000);
             }
         }
     }

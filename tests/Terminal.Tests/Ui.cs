@@ -27,7 +27,7 @@ namespace Terminal.Tests
 
         public Ui()
         {
-            tn3270.Properties.Settings.Default.Reset();
+            ResetSettings();
             ManualResetEvent shown = new ManualResetEvent(false);
             thread = new Thread(() =>
             {
@@ -41,6 +41,22 @@ namespace Terminal.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(shown.WaitOne(30000), "the main window did not open");
+        }
+
+        /// <summary>Puts every setting back to its default and saves, so each test starts as a
+        /// first start does.</summary>
+        public static void ResetSettings()
+        {
+            tn3270.Properties.Settings settings = tn3270.Properties.Settings.Default;
+            foreach (System.Configuration.SettingsProperty p in settings.Properties)
+            {
+                object value = p.DefaultValue;
+                if (p.PropertyType != typeof(string))
+                    value = System.ComponentModel.TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString((string)value);
+                settings[p.Name] = value;
+            }
+            settings.UpgradeRequired = false;
+            settings.Save();
         }
 
         /// <summary>The next modal form of type T goes to handle, which may fill and close it.</summary>
@@ -121,7 +137,7 @@ namespace Terminal.Tests
             while (!Get(condition))
             {
                 Assert.True(DateTime.Now < end, "timed out waiting for " + what + "; open: " + Get(f => string.Join(", ", Application.OpenForms.Cast<Form>().Select(o => o.GetType().Name + (o.Modal ? "(modal)" : ""))))
-                    + "; messages: " + string.Join(" | ", MessageTexts));
+                    + "; messages: " + Get(f => string.Join(" | ", MessageTexts)));
                 Thread.Sleep(50);
             }
         }
