@@ -93,9 +93,12 @@ namespace Terminal.Tests
 
         private void OnIdle(object sender, EventArgs e)
         {
+            // Mono raises Idle for every thread's handlers: take only this UI thread's forms.
+            if (Thread.CurrentThread != thread)
+                return;
             foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
             {
-                if (f == Form || !f.Visible || !f.Modal || seen.Contains(f))
+                if (f == Form || f.InvokeRequired || !f.Visible || !f.Modal || seen.Contains(f))
                     continue;
                 seen.Add(f);
                 Func<Form, bool> handler = null;
@@ -205,6 +208,7 @@ namespace Terminal.Tests
                 if (!thread.Join(20000))
                     thread.Abort();
             }
+            Application.Idle -= OnIdle;
         }
     }
 }
