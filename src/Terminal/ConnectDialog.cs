@@ -21,7 +21,7 @@ namespace Terminal
         private Button closeButton;
         private TextBox nameBox;
         private TextBox addressBox;
-        private NumericUpDown portBox;
+        private TextBox portBox;
         private TextBox termTypeBox;
         private TextBox luNameBox;
         private CheckBox sslBox;
@@ -75,7 +75,7 @@ namespace Terminal
                 Session s = m_form.Sessions[current];
                 nameBox.Text = s.Name;
                 addressBox.Text = s.Address;
-                portBox.Value = Math.Max(portBox.Minimum, Math.Min(portBox.Maximum, s.Port));
+                portBox.Text = s.Port.ToString();
                 termTypeBox.Text = s.TermType;
                 luNameBox.Text = s.LuName;
                 sslBox.Checked = s.UseSsl;
@@ -99,7 +99,9 @@ namespace Terminal
                 return;
             m_form.Sessions[current].Name = nameBox.Text;
             m_form.Sessions[current].Address = addressBox.Text;
-            m_form.Sessions[current].Port = (int)portBox.Value;
+            int port;
+            if (int.TryParse(portBox.Text, out port))
+                m_form.Sessions[current].Port = port;
             m_form.Sessions[current].TermType = termTypeBox.Text;
             m_form.Sessions[current].LuName = luNameBox.Text;
             m_form.Sessions[current].UseSsl = sslBox.Checked;
@@ -150,9 +152,15 @@ namespace Terminal
         {
             if (current < 0)
                 return;
+            int port;
             if (addressBox.Text.Trim().Length == 0)
             {
                 MessageBox.Show(this, "Type the host's address first.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (!int.TryParse(portBox.Text, out port) || port < 1 || port > 65535)
+            {
+                MessageBox.Show(this, "The port is a number from 1 to 65535.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             if (m_form.Connection.IsConnected())
@@ -189,7 +197,7 @@ namespace Terminal
             closeButton = new Button();
             nameBox = new TextBox();
             addressBox = new TextBox();
-            portBox = new NumericUpDown();
+            portBox = new TextBox();
             termTypeBox = new TextBox();
             luNameBox = new TextBox();
             sslBox = new CheckBox();
@@ -202,7 +210,6 @@ namespace Terminal
             autoLoginBox = new CheckBox();
             userBox = new TextBox();
             passwordBox = new TextBox();
-            ((System.ComponentModel.ISupportInitialize)portBox).BeginInit();
             SuspendLayout();
             sessionList.Location = new Point(12, 12);
             sessionList.Name = "sessionList";
@@ -221,8 +228,6 @@ namespace Terminal
             int y = 12;
             AddText("Name:", nameBox, "nameBox", ref y);
             AddText("Host address:", addressBox, "addressBox", ref y);
-            portBox.Maximum = 65535;
-            portBox.Minimum = 1;
             AddText("Port:", portBox, "portBox", ref y);
             AddText("Terminal type:", termTypeBox, "termTypeBox", ref y);
             AddCheck(sslBox, "sslBox", "Use SSL/TLS", ref y);
@@ -262,12 +267,11 @@ namespace Terminal
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Sessions";
-            ((System.ComponentModel.ISupportInitialize)portBox).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
 
-        private void AddText(string caption, Control box, string name, ref int y)
+        private void AddText(string caption, TextBox box, string name, ref int y)
         {
             Label label = new Label();
             label.AutoSize = true;
@@ -277,8 +281,6 @@ namespace Terminal
             box.Name = name;
             box.Size = new Size(183, 20);
             box.TextChanged += new EventHandler(field_Changed);
-            if (box is NumericUpDown)
-                ((NumericUpDown)box).ValueChanged += new EventHandler(field_Changed);
             Controls.Add(label);
             Controls.Add(box);
             y += 22;

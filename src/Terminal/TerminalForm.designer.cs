@@ -142,7 +142,7 @@ namespace Terminal
             this.fileToolStripMenuItem1.Name = "fileToolStripMenuItem1";
             this.fileToolStripMenuItem1.Text = "File";
             this.connectToolStripMenuItem.Name = "connectToolStripMenuItem";
-            this.connectToolStripMenuItem.Text = "Connect";
+            this.connectToolStripMenuItem.Text = AppStrings.Messages.fu();
             this.disconnectToolStripMenuItem.Name = "disconnectToolStripMenuItem";
             this.disconnectToolStripMenuItem.Text = "Disconnect";
             this.newSessionToolStripMenuItem.Name = "newSessionToolStripMenuItem";

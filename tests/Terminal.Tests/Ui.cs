@@ -27,7 +27,9 @@ namespace Terminal.Tests
 
         public Ui()
         {
-            ResetSettings();
+            tn3270.Properties.Settings.Default.Reset();
+            tn3270.Properties.Settings.Default.UpgradeRequired = false;
+            tn3270.Properties.Settings.Default.Save();
             ManualResetEvent shown = new ManualResetEvent(false);
             thread = new Thread(() =>
             {
@@ -41,22 +43,6 @@ namespace Terminal.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(shown.WaitOne(30000), "the main window did not open");
-        }
-
-        /// <summary>Puts every setting back to its default and saves, so each test starts as a
-        /// first start does.</summary>
-        public static void ResetSettings()
-        {
-            tn3270.Properties.Settings settings = tn3270.Properties.Settings.Default;
-            foreach (System.Configuration.SettingsProperty p in settings.Properties)
-            {
-                object value = p.DefaultValue;
-                if (p.PropertyType != typeof(string))
-                    value = System.ComponentModel.TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString((string)value);
-                settings[p.Name] = value;
-            }
-            settings.UpgradeRequired = false;
-            settings.Save();
         }
 
         /// <summary>The next modal form of type T goes to handle, which may fill and close it.</summary>

@@ -5,6 +5,7 @@ namespace tn3270.Properties
     /// full name (Import, Export, Reset and the command-line config switches copy that file).
     /// Every setting is user-scoped.
     /// </summary>
+    [global::System.Configuration.SettingsProvider(typeof(UserConfigProvider))]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
     {
         private static Settings defaultInstance = (Settings)global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings());
@@ -117,14 +118,19 @@ namespace tn3270.Properties
         }
 
         /// <summary>
-        /// Sets every setting to its value before saving: Mono writes a setting that still holds
-        /// its default as empty, which would lose a string's default.
+        /// Puts every setting back to its default and saves it. (Mono's own Reset saves the old
+        /// values back.)
         /// </summary>
-        public override void Save()
+        public new void Reset()
         {
             foreach (global::System.Configuration.SettingsProperty property in this.Properties)
-                this[property.Name] = this[property.Name];
-            base.Save();
+            {
+                object value = property.DefaultValue;
+                if (property.PropertyType != typeof(string))
+                    value = global::System.ComponentModel.TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString((string)value);
+                this[property.Name] = value;
+            }
+            this.Save();
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
