@@ -27,6 +27,7 @@ namespace HostStandIn
         public X509Certificate2 Certificate;
         private readonly List<string> transcript = new List<string>();
         private readonly List<TcpListener> listeners = new List<TcpListener>();
+        private readonly List<TcpClient> clients = new List<TcpClient>();
         private int luCount;
 
         public void Start()
@@ -53,6 +54,8 @@ namespace HostStandIn
                     while (true)
                     {
                         TcpClient client = listener.AcceptTcpClient();
+                        lock (clients)
+                            clients.Add(client);
                         new Thread(() => new HostSession(this, client, tls).Run()) { IsBackground = true }.Start();
                     }
                 }
@@ -142,8 +145,20 @@ namespace HostStandIn
             }
         }
 
+        /// <summary>Ends every session, as a host that goes down does.</summary>
+        public void Disconnect()
+        {
+            lock (clients)
+            {
+                foreach (TcpClient client in clients)
+                    client.Close();
+                clients.Clear();
+            }
+        }
+
         public void Dispose()
         {
+            Disconnect();
             foreach (TcpListener listener in listeners)
                 listener.Stop();
         }

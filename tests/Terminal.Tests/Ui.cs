@@ -25,11 +25,15 @@ namespace Terminal.Tests
         private readonly Thread thread;
         private Exception failure;
 
-        public Ui()
+        /// <summary>Starts the program; with fresh, from first-start settings.</summary>
+        public Ui(bool fresh = true)
         {
-            tn3270.Properties.Settings.Default.Reset();
-            tn3270.Properties.Settings.Default.UpgradeRequired = false;
-            tn3270.Properties.Settings.Default.Save();
+            if (fresh)
+            {
+                tn3270.Properties.Settings.Default.Reset();
+                tn3270.Properties.Settings.Default.UpgradeRequired = false;
+                tn3270.Properties.Settings.Default.Save();
+            }
             ManualResetEvent shown = new ManualResetEvent(false);
             thread = new Thread(() =>
             {
@@ -171,6 +175,18 @@ namespace Terminal.Tests
         private static void Invoke(object target, string method, object argument)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { argument.GetType() }, null).Invoke(target, new[] { argument });
+        }
+
+        /// <summary>The control named name on a dialog.</summary>
+        public static T Control<T>(Form dialog, string name) where T : Control
+        {
+            return (T)dialog.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Whether the program has ended, its main window closed.</summary>
+        public bool Ended(int ms = 15000)
+        {
+            return thread.Join(ms);
         }
 
         /// <summary>A private member of the form, for the controls the designer keeps private.</summary>
