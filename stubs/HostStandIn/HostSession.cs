@@ -501,7 +501,7 @@ namespace HostStandIn
                 }
                 for (int f = 0; f < Fields.Length; f++)
                     if (FieldStart(f) == address)
-                        values[f] = ebcdic.GetString(text.ToArray()).TrimEnd();
+                        values[f] = ebcdic.GetString(text.ToArray()).TrimEnd(' ');
             }
         }
 

@@ -113,7 +113,7 @@ namespace Terminal.Tests
                 host.WaitFor("query reply");
                 System.Threading.Thread.Sleep(2500);
                 host.Disconnect();
-                Assert.True(ui.Ended(), "the program did not exit");
+                ui.AssertEnded();
             }
         }
 
@@ -131,7 +131,7 @@ namespace Terminal.Tests
                 Assert.True(ui.Get(f => f.Connection.IsConnected()));
                 ui.OnMessage("Yes");
                 ui.Begin(f => f.Close());
-                Assert.True(ui.Ended(), "the program did not exit");
+                ui.AssertEnded();
             }
         }
 

@@ -153,9 +153,13 @@ namespace Terminal.Tests
             });
         }
 
-        /// <summary>Presses a key as WinForms delivers it: KeyDown, then KeyPress for a character.</summary>
+        /// <summary>Presses a key as WinForms delivers it: KeyDown, then KeyPress for a character
+        /// (Return, Tab, Escape and Backspace make one too).</summary>
         public void Key(Keys key, char typed = '\0')
         {
+            Keys code = key & Keys.KeyCode;
+            if (typed == '\0' && (code == Keys.Return || code == Keys.Tab || code == Keys.Escape || code == Keys.Back))
+                typed = code == Keys.Return ? '\r' : code == Keys.Tab ? '\t' : code == Keys.Escape ? '\x1b' : '\b';
             Do(f =>
             {
                 Invoke(f, "OnKeyDown", new KeyEventArgs(key));
@@ -189,6 +193,13 @@ namespace Terminal.Tests
             return thread.Join(ms);
         }
 
+        /// <summary>Fails unless the program ends.</summary>
+        public void AssertEnded()
+        {
+            if (!Ended())
+                WaitFor(f => false, "the program to end", 0);
+        }
+
         /// <summary>A private member of the form, for the controls the designer keeps private.</summary>
         public T Field<T>(string name)
         {
@@ -204,9 +215,16 @@ namespace Terminal.Tests
 
         public void Dispose()
         {
-            if (thread.IsAlive)
+            if (thread.IsAlive && Form.IsHandleCreated)
             {
-                Form.BeginInvoke(new Action(() => { Form.ExitRequested2 = true; Form.Close(); }));
+                try
+                {
+                    Form.BeginInvoke(new Action(() => { Form.ExitRequested2 = true; Form.Close(); }));
+                }
+                catch (InvalidOperationException)
+                {
+                    // the window is already gone
+                }
                 if (!thread.Join(20000))
                     thread.Abort();
             }
