@@ -21,7 +21,7 @@ namespace Terminal
         {
             base.OnPaint(pevent);
             Rectangle swatch = new Rectangle(4, 4, Width - 9, Height - 9);
-            using (SolidBrush brush = new SolidBrush(Enabled ? color : SystemColors.Control))
+            using (SolidBrush brush = new SolidBrush(color))
                 pevent.Graphics.FillRectangle(brush, swatch);
             pevent.Graphics.DrawRectangle(SystemPens.ControlDark, swatch);
         }

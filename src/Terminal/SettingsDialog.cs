@@ -535,6 +535,9 @@ namespace Terminal
                             // width per char, which catches spacing that shows up only between
                             // characters. For example, with a 7 px reference and 256 one-char
                             // strings, the total must be 1792 px.
+                            // The reference glyph closes the string, since Mono does not measure
+                            // trailing blanks.
+                            vb += Messages.Kx();
                             Size comporig = TextRenderer.MeasureText(graph, vb, testfont, sz, tff);
                             if (comporig.Width != compsz.Width * vb.Length)
                             {

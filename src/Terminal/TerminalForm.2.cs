@@ -583,6 +583,10 @@ namespace Terminal {
            Properties.Settings.Default.key_ctrl_right = KeyMap[88];
            Properties.Settings.Default.key_keypad_mul = KeyMap[89];
            Properties.Settings.Default.key_keypad_div = KeyMap[90];
+           Properties.Settings.Default.key_shift_up = KeyMap[91];
+           Properties.Settings.Default.key_shift_down = KeyMap[92];
+           Properties.Settings.Default.key_shift_left = KeyMap[93];
+           Properties.Settings.Default.key_shift_right = KeyMap[94];
 
            // Called before Save so that anything it puts into the settings goes out in the same
            // write.

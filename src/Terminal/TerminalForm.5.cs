@@ -1015,7 +1015,7 @@ namespace Terminal
 					}
 					// The cursor is drawn only while the form has focus, but the old cell is
 					// always cleared.
-					if (this.my_in_focus)
+					if (this.has_focus)
 					{
 						unchecked
 						{

@@ -643,8 +643,10 @@ namespace AppStrings
         // Names a file: distinct ignoring case
         public static string lZ() { return Distinct("lZ"); }
         public static string lz() { return "lz"; }
-        public static string MA() { return "MA"; }
-        public static string Ma() { return "Ma"; }
+        // The font check measures MA() and Ma() for the same width: the same length and glyph ends
+        public static string MA() { return "MAM"; }
+        // The font check measures MA() and Ma() for the same width: the same length and glyph ends
+        public static string Ma() { return "MaM"; }
         // The culture the margins are parsed in: the invariant one
         public static string MB() { return ""; }
         // ExecuteCommand compares it with the command EW produces

@@ -181,6 +181,12 @@ namespace Terminal.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { argument.GetType() }, null).Invoke(target, new[] { argument });
         }
 
+        /// <summary>A private field of a dialog, for the controls its designer keeps private.</summary>
+        public static T FieldOf<T>(object dialog, string name)
+        {
+            return (T)dialog.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dialog);
+        }
+
         /// <summary>The control named name on a dialog.</summary>
         public static T Control<T>(Form dialog, string name) where T : Control
         {

@@ -4134,7 +4134,7 @@ namespace tn3270.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("28591")]
         public int param_encoding
         {
             get { return (int)this["param_encoding"]; }

@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using HostStandIn;
+using Xunit;
+
+namespace Terminal.Tests
+{
+    public class PreferencesTests : IDisposable
+    {
+        private readonly Host host = new Host();
+
+        public PreferencesTests()
+        {
+            host.Start();
+        }
+
+        public void Dispose()
+        {
+            host.Dispose();
+        }
+
+        [Fact]
+        public void ColoursFontCodePageAndAnOptionAreAppliedAndKeptAfterARestart()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.OnDialog<SettingsDialog>(d =>
+                {
+                    Ui.FieldOf<ColorButton>(d, "colorButton_bg").B = Color.Navy;
+                    ListBox fonts = Ui.FieldOf<ListBox>(d, "font_list_names");
+                    fonts.SelectedIndex = fonts.FindStringExact("DejaVu Sans Mono");
+                    Ui.FieldOf<ListBox>(d, "listBox_language").SelectedIndex = 1;
+                    Ui.FieldOf<CheckBox>(d, "checkBox_bell").Checked = true;
+                    Ui.FieldOf<Button>(d, "Apply").PerformClick();
+                });
+                ui.Click("optionsToolStripMenuItem");
+                ui.WaitFor(f => f.BackgroundColor.ToArgb() == Color.Navy.ToArgb(), "the new background");
+                Assert.Equal("DejaVu Sans Mono", ui.Get(f => f.NormalFont.Name));
+                Assert.Equal(AppStrings.Messages.fJ(), ui.Get(f => f.CodePage2));
+                Assert.True(ui.Get(f => f.AutoConnect));
+            }
+            using (Ui ui = new Ui(fresh: false))
+            {
+                Assert.Equal(Color.Navy.ToArgb(), ui.Get(f => f.BackgroundColor.ToArgb()));
+                Assert.Equal("DejaVu Sans Mono", ui.Get(f => f.NormalFont.Name));
+                Assert.Equal(AppStrings.Messages.fJ(), ui.Get(f => f.CodePage2));
+                Assert.True(ui.Get(f => f.AutoConnect));
+            }
+        }
+
+        [Fact]
+        public void AKeyGivenACommandInKeyboardLayoutRunsItAndKeepsIt()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.OnDialog<KeyboardLayoutDialog>(d =>
+                {
+                    Ui.FieldOf<ListBox>(d, "keyList").SelectedIndex = 4;
+                    Ui.FieldOf<ComboBox>(d, "commandBox").Text = AppStrings.Messages.En();
+                    Ui.FieldOf<Button>(d, "okButton").PerformClick();
+                });
+                ui.Click("keyboardLayoutToolStripMenuItem");
+                ui.WaitFor(f => f.KeyMap[4] == AppStrings.Messages.En(), "F1 to take PF24");
+                ui.Connect(host);
+                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the host's screen");
+                ui.Key(Keys.F1);
+                host.WaitFor("in PF24");
+            }
+            using (Ui ui = new Ui(fresh: false))
+                Assert.Equal(AppStrings.Messages.En(), ui.Get(f => f.KeyMap[4]));
+        }
+
+        [Fact]
+        public void TheVirtualKeyboardSendsTheCommandOfTheKeyClicked()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Connect(host);
+                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the host's screen");
+                ui.Click("showKeyboardMappingToolStripMenuItem");
+                ui.WaitFor(f => Application.OpenForms["KeyboardMappingForm"] != null, "the virtual keyboard");
+                ui.Do(f => ((Button)Application.OpenForms["KeyboardMappingForm"].Controls.Find("key6", true)[0]).PerformClick());
+                host.WaitFor("in PF3");
+            }
+        }
+    }
+}
