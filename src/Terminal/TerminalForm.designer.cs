@@ -326,6 +326,7 @@ namespace Terminal
             this.aboutToolStripMenuItem.Click += new System.EventHandler(this.about_Click);
             // toolStrip1: do_toolbar fills it from the saved layout
             this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.f1ToolStripButton.Name = AppStrings.Messages.DL();
             this.f1ToolStripButton.Text = AppStrings.Messages.EC();
             this.f1ToolStripButton.ToolTipText = "PF1";

@@ -75,15 +75,15 @@ namespace AppStrings
         // The licence is read from the registry key save_config writes
         public static string Df() { return LicenseRegistryPath(); }
         // Do_save_toolbar saves the separators as dD() followed by their count
-        public static string dF() { return dD() + "5"; }
+        public static string dF() { return dD() + "4"; }
         // Do_save_toolbar saves the separators as dD() followed by their count
-        public static string df() { return dD() + "6"; }
+        public static string df() { return dD() + "5"; }
         // The licence is read from the registry value save_config writes
         public static string DG() { return LicenseCompanyValue(); }
         // The licence is read from the registry value save_config writes
         public static string Dg() { return LicenseKeyValue(); }
         // Do_save_toolbar saves the separators as dD() followed by their count
-        public static string dG() { return dD() + "7"; }
+        public static string dG() { return dD() + "6"; }
         public static string dg() { return "dg"; }
         public static string DH() { return "DH"; }
         public static string Dh() { return "Dh"; }
