@@ -317,7 +317,7 @@ namespace Terminal
             this.detailsToolStripMenuItem.Click += new System.EventHandler(this.detailsToolStripMenuItem_Click);
             this.saveShortcutToolStripMenuItem.Click += new System.EventHandler(this.saveShortcutToolStripMenuItem_Click);
             this.logTrafficToolStripMenuItem.Click += new System.EventHandler(this.logTrafficToolStripMenuItem_Click);
-            this.macroToolStripMenuItem.Click += new System.EventHandler(this.macroToolStripMenuItem_Click);
+            this.macroToolStripMenuItem.DropDownOpening += new System.EventHandler(this.macroToolStripMenuItem_Click);
             this.startrecordMacroToolStripMenuItem.Click += new System.EventHandler(this.startrecordMacroToolStripMenuItem_Click);
             this.stopRecordingToolStripMenuItem.Click += new System.EventHandler(this.stopRecordingToolStripMenuItem_Click);
             this.sendFileToServerToolStripMenuItem.Click += new System.EventHandler(this.do_send_file);

@@ -429,8 +429,8 @@ namespace AppStrings
         // A file name appended to the macro folder
         public static string gE() { return Sep + "gE"; }
         public static string ge() { return "ge"; }
-        // The macro editor tells the header line by StartsWith(gn())
-        public static string gF() { return gn() + "gF"; }
+        // The macro editor tells the header line by StartsWith(gn()); six characters, or the player stops
+        public static string gF() { return gn() + "gF.."; }
         // The macro title line: six characters, cut off with Substring(6)
         public static string gf() { return "gf...."; }
         public static string Gg() { return "Gg"; }
