@@ -46,7 +46,7 @@ namespace Terminal
             messageBox.Visible = receive;
             fileBox.Text = m_form.TerminalType;
             dataSetBox.Text = m_form.HostName;
-            hostBox.Text = m_form.DeviceName.Length > 0 ? m_form.DeviceName : (string)hostBox.Items[0];
+            hostBox.SelectedIndex = Math.Max(0, hostBox.FindStringExact(m_form.DeviceName));
             textBox.Checked = m_form.AutoWrap;
             crlfBox.Checked = m_form.LocalEcho;
             appendBox.Checked = m_form.IsInputLocked;
