@@ -30,6 +30,8 @@ namespace Terminal.Tests
             string exe = typeof(TerminalForm).Assembly.Location;
             ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", new[] { exe }.Concat(args).Select(a => "\"" + a + "\"")));
             start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
             start.EnvironmentVariables["HOME"] = home;
             return Process.Start(start);
         }
@@ -38,13 +40,24 @@ namespace Terminal.Tests
         {
             using (Process terminal = Start(args))
             {
+                System.Text.StringBuilder output = new System.Text.StringBuilder();
+                terminal.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                terminal.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                terminal.BeginOutputReadLine();
+                terminal.BeginErrorReadLine();
                 try
                 {
                     check();
                 }
+                catch (TimeoutException e)
+                {
+                    lock (output)
+                        throw new TimeoutException(e.Message + "\nthe program wrote:\n" + output, e);
+                }
                 finally
                 {
-                    terminal.Kill();
+                    if (!terminal.HasExited)
+                        terminal.Kill();
                 }
             }
         }

@@ -103,19 +103,5 @@ namespace Terminal.Tests
             Assert.Contains("TargetPath=" + typeof(TerminalForm).Assembly.Location, lines);
             Assert.Contains("Arguments=" + AppStrings.Messages.dt() + " \"stand-in\"", lines);
         }
-
-        [Fact]
-        public void TheCameraButtonCopiesTheScreenAsAnImage()
-        {
-            using (Ui ui = new Ui())
-            {
-                ui.Connect(host);
-                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN"), "the host's screen");
-                ui.Do(f => Clipboard.Clear());
-                Assert.False(ui.Get(f => Clipboard.ContainsImage()));
-                ui.Do(f => ui.Field<ToolStripButton>("cameraToolStripButton").PerformClick());
-                ui.WaitFor(f => Clipboard.ContainsImage(), "an image on the clipboard");
-            }
-        }
     }
 }

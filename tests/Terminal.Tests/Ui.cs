@@ -24,6 +24,7 @@ namespace Terminal.Tests
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly Thread thread;
         private Exception failure;
+        private readonly ManualResetEvent closed = new ManualResetEvent(false);
 
         /// <summary>Starts the program; with fresh, from first-start settings.</summary>
         public Ui(bool fresh = true)
@@ -41,6 +42,7 @@ namespace Terminal.Tests
                 Application.Idle += OnIdle;
                 Form = new TerminalForm();
                 Form.Shown += (s, e) => shown.Set();
+                Form.FormClosed += (s, e) => closed.Set();
                 Application.Run(Form);
                 Application.Idle -= OnIdle;
             });
@@ -196,14 +198,13 @@ namespace Terminal.Tests
         /// <summary>Whether the program has ended, its main window closed.</summary>
         public bool Ended(int ms = 15000)
         {
-            return thread.Join(ms);
+            return closed.WaitOne(ms);
         }
 
         /// <summary>Fails unless the program ends.</summary>
         public void AssertEnded()
         {
-            if (!Ended())
-                WaitFor(f => false, "the program to end", 0);
+            Assert.True(Ended(), "the program did not end; messages: " + string.Join(" | ", MessageTexts));
         }
 
         /// <summary>A private member of the form, for the controls the designer keeps private.</summary>
@@ -221,20 +222,40 @@ namespace Terminal.Tests
 
         public void Dispose()
         {
-            if (thread.IsAlive && Form.IsHandleCreated)
+            // The close is asked again every two seconds: under Mono a call posted to the UI
+            // thread is now and then not picked up until something else wakes it.
+            for (int tries = 0; tries < 10 && thread.IsAlive && Form.IsHandleCreated; tries++)
             {
                 try
                 {
-                    Form.BeginInvoke(new Action(() => { Form.ExitRequested2 = true; Form.Close(); }));
+                    Form.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            Form.ExitRequested2 = true;
+                            Form.Close();
+                        }
+                        catch (Exception e)
+                        {
+                            failure = e;
+                        }
+                        finally
+                        {
+                            Application.ExitThread();
+                        }
+                    }));
                 }
                 catch (InvalidOperationException)
                 {
                     // the window is already gone
                 }
-                if (!thread.Join(20000))
-                    thread.Abort();
+                thread.Join(2000);
             }
+            if (thread.IsAlive)
+                thread.Abort();
             Application.Idle -= OnIdle;
+            if (failure != null)
+                throw new Exception("UI thread failed", failure);
         }
     }
 }
