@@ -18,6 +18,8 @@ namespace Terminal.Tests
             }
             tn3270.Properties.Settings.Default.Reload();
             Assert.False(tn3270.Properties.Settings.Default.param_toolStrip1);
+            // An empty setting stays empty through the file.
+            Assert.Equal("", tn3270.Properties.Settings.Default.logfilename);
         }
     }
 }

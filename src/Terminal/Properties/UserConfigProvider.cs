@@ -59,11 +59,21 @@ namespace tn3270.Properties
             {
                 SettingsPropertyValue value = new SettingsPropertyValue(property);
                 SettingElement stored = section == null ? null : section.Settings.Get(property.Name);
-                value.SerializedValue = stored != null ? stored.Value.ValueXml.InnerText : property.DefaultValue;
+                value.SerializedValue = stored != null ? Text(stored.Value.ValueXml) : property.DefaultValue;
                 value.IsDirty = false;
                 values.Add(value);
             }
             return values;
+        }
+
+        /// <summary>
+        /// The stored text. An empty value comes back from the file as the line break and indent
+        /// the file was laid out with, which is no value.
+        /// </summary>
+        private static string Text(XmlNode value)
+        {
+            string text = value.InnerText;
+            return text.Trim().Length == 0 && text.Contains("\n") ? "" : text;
         }
 
         public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection values)
