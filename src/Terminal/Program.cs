@@ -12,7 +12,6 @@ namespace Terminal
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
             Application.Run(new TerminalForm());
         }
     }
