@@ -796,6 +796,10 @@ namespace Terminal
 					RectangleF marginBounds = GetRealMarginBounds(e, preview);
 					marginBounds = TranslateBounds(g,
 						Rectangle.Truncate(marginBounds));
+					// Mono's print graphics draw in points whatever resolution they report; its
+					// preview draws in pixels.
+					if (!printDocument.PrintController.IsPreview && Environment.OSVersion.Platform != PlatformID.Win32NT)
+						g.ScaleTransform(72f / g.DpiX, 72f / g.DpiY);
 					Point tsp = this.MeasureCharSize(printFont, g);
 					int height = tsp.Y;
 					int charwidth = tsp.X;
