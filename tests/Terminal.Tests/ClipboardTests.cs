@@ -43,7 +43,7 @@ namespace Terminal.Tests
             using (Ui ui = new Ui())
             {
                 ui.Connect(host);
-                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN"), "the host's screen");
+                ui.WaitForScreen();
                 ui.Do(f => Clipboard.Clear());
                 Assert.False(ui.Get(f => Clipboard.ContainsImage()));
                 ui.Do(f => ui.Field<ToolStripButton>("cameraToolStripButton").PerformClick());

@@ -15,7 +15,7 @@ namespace Terminal.Tests
             host.Start();
             ui = new Ui();
             ui.Connect(host);
-            ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the host's screen");
+            ui.WaitForScreen();
         }
 
         public void Dispose()

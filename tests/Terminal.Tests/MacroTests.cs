@@ -20,18 +20,13 @@ namespace Terminal.Tests
             host.Start();
             ui = new Ui();
             ui.Connect(host);
-            Ready();
+            ui.WaitForScreen();
         }
 
         public void Dispose()
         {
             ui.Dispose();
             host.Dispose();
-        }
-
-        private void Ready()
-        {
-            ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the keyboard to unlock");
         }
 
         private int Seen(string text)
@@ -63,7 +58,7 @@ namespace Terminal.Tests
             WaitSeen("Input='hi'", 1);
             ui.Click("stopRecordingToolStripMenuItem");
             ui.WaitFor(f => !f.Emulator.Recording, "the recording to stop");
-            Ready();
+            ui.WaitForScreen();
         }
 
         private ToolStripMenuItem MacroItem(string submenu, string title)
@@ -85,7 +80,7 @@ namespace Terminal.Tests
             ToolStripMenuItem play = MacroItem("playMacroToolStripMenuItem", "greet");
             ui.Begin(f => play.PerformClick());
             WaitSeen("Input='hi'", 2);
-            Ready();
+            ui.WaitForScreen();
             ui.Do(f => f.KeyMap[4] = "%greet");
             ui.Key(Keys.F1);
             WaitSeen("Input='hi'", 3);

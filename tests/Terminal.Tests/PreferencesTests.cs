@@ -63,7 +63,7 @@ namespace Terminal.Tests
                 ui.Click("keyboardLayoutToolStripMenuItem");
                 ui.WaitFor(f => f.KeyMap[4] == AppStrings.Messages.En(), "F1 to take PF24");
                 ui.Connect(host);
-                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the host's screen");
+                ui.WaitForScreen();
                 ui.Key(Keys.F1);
                 host.WaitFor("in PF24");
             }
@@ -77,7 +77,7 @@ namespace Terminal.Tests
             using (Ui ui = new Ui())
             {
                 ui.Connect(host);
-                ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the host's screen");
+                ui.WaitForScreen();
                 ui.Click("showKeyboardMappingToolStripMenuItem");
                 ui.WaitFor(f => Application.OpenForms["KeyboardMappingForm"] != null, "the virtual keyboard");
                 ui.Do(f => ((Button)Application.OpenForms["KeyboardMappingForm"].Controls.Find("key6", true)[0]).PerformClick());

@@ -27,7 +27,7 @@ namespace Terminal.Tests
             host.Start();
             ui = new Ui();
             ui.Connect(host);
-            ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN"), "the host's screen");
+            ui.WaitForScreen();
         }
 
         public void Dispose()

@@ -19,11 +19,6 @@ namespace Terminal.Tests
             host.Dispose();
         }
 
-        private static void WaitForScreen(Ui ui)
-        {
-            ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN"), "the host's screen");
-        }
-
         [Fact]
         public void ConnectsShowsTheScreenAndSendsTypedFieldsWithEnter()
         {
@@ -31,7 +26,7 @@ namespace Terminal.Tests
             {
                 ui.Connect(host);
                 host.WaitFor("query reply");
-                WaitForScreen(ui);
+                ui.WaitForScreen();
                 ui.Type("hello");
                 ui.Key(Keys.Tab);
                 ui.Type("secret");
@@ -47,7 +42,7 @@ namespace Terminal.Tests
             using (Ui ui = new Ui())
             {
                 ui.Connect(host);
-                WaitForScreen(ui);
+                ui.WaitForScreen();
                 ui.Key(Keys.F3);
                 host.WaitFor("in PF3");
                 ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
@@ -74,7 +69,7 @@ namespace Terminal.Tests
             {
                 ui.Connect(host, edit: s => { s[0].UseTn3270e = true; s[0].LuName = "TERM0042"; });
                 Assert.Contains("lu TERM0042", host.WaitFor("tn3270e type"));
-                WaitForScreen(ui);
+                ui.WaitForScreen();
                 ui.WaitFor(f => ui.Field<ToolStripStatusLabel>("status_luname").Text == "TERM0042", "the LU name in the status bar");
                 ui.Key(Keys.Return);
                 host.WaitFor("in ENTER");
@@ -87,7 +82,7 @@ namespace Terminal.Tests
             using (Ui ui = new Ui())
             {
                 ui.Connect(host, edit: s => s[0].SendKeepAlive = true);
-                WaitForScreen(ui);
+                ui.WaitForScreen();
                 host.WaitFor("timing mark answered", 20000);
             }
         }

@@ -64,7 +64,7 @@ namespace Terminal.Tests
                 string[] aids = Enumerable.Range(1, 24).Select(n => "PF" + n).Concat(new[] { "PA1", "PA2", "PA3", "CLEAR" }).ToArray();
                 for (int i = 0; i < buttons.Length; i++)
                 {
-                    ui.WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the keyboard to unlock");
+                    ui.WaitForScreen();
                     ToolStripButton button = ui.Field<ToolStripButton>(buttons[i] + "ToolStripButton");
                     ui.Do(f => button.PerformClick());
                     host.WaitFor("in " + aids[i] + (i < 24 ? " " : ""));

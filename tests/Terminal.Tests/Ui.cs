@@ -155,6 +155,12 @@ namespace Terminal.Tests
             });
         }
 
+        /// <summary>Waits for the host stand-in's screen with the keyboard free.</summary>
+        public void WaitForScreen()
+        {
+            WaitFor(f => f.GetRowText(1).Contains("HOST STAND-IN") && f.Emulator.KeyboardLocked, "the host's screen and the keyboard");
+        }
+
         /// <summary>Presses a key as WinForms delivers it: KeyDown, then KeyPress for a character
         /// (Return, Tab, Escape and Backspace make one too).</summary>
         public void Key(Keys key, char typed = '\0')
