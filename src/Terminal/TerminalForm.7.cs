@@ -445,6 +445,7 @@ namespace Terminal {
                     pasteInExcelCSVFormatToolStripMenuItem.Enabled = true;
                 }
             } catch (ExternalException) { }
+            catch (System.Runtime.Serialization.SerializationException) { }
 
             ToolStripItem appendToolStripMenuItem = contextMenuStrip1.Items.Add(AppStrings.Messages.cS());
             appendToolStripMenuItem.Click += new EventHandler(this.appendToolStripMenuItem_Click);

@@ -1300,7 +1300,7 @@ namespace Terminal
                 connectToolStripMenuItem.DropDownItems.Clear();
                 connectToolStripMenuItem.Click -= (menu_new_edit_Click);
                 connectToolStripMenuItem.Click -= (connect_name_Click);
-                connectToolStripMenuItem.Click += (connect_name_Click);
+                connectToolStripMenuItem.Click += (menu_new_edit_Click);
 
                 return;
             }
@@ -1471,6 +1471,11 @@ namespace Terminal
             catch (System.Runtime.InteropServices.ExternalException)
             {
             }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+                // Mono's clipboard throws this for data of another program that it cannot read.
+                pasteInExcelCSVFormatToolStripMenuItem.Enabled = false;
+            }
 
 
             try
@@ -1544,6 +1549,9 @@ namespace Terminal
 
             }
             catch (System.Runtime.InteropServices.ExternalException)
+            {
+            }
+            catch (System.Runtime.Serialization.SerializationException)
             {
             }
         }

@@ -41,9 +41,10 @@ namespace AppStrings
         public static string CQ() { return Distinct("CQ"); }
         public static string cS() { return "cS"; }
         public static string CsvPasteFailed() { return "CsvPasteFailed"; }
-        public static string CsvQuote() { return "CsvQuote"; }
-        public static string CsvSeparatorComma() { return "CsvSeparatorComma"; }
-        public static string CsvSeparatorSemicolon() { return "CsvSeparatorSemicolon"; }
+        // The CSV copy writes these three, and my_paste_csv splits on the characters themselves
+        public static string CsvQuote() { return "\""; }
+        public static string CsvSeparatorComma() { return ","; }
+        public static string CsvSeparatorSemicolon() { return ";"; }
         public static string CtrlPressedText() { return "CtrlPressedText"; }
         public static string CtrlReleasedText() { return "CtrlReleasedText"; }
         public static string Cv() { return "Cv"; }

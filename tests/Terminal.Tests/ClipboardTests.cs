@@ -38,6 +38,39 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void ASelectionCopiedAsCsvPastesACellIntoEachField_AnotherProgramsClipboardLeavesItRunning()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Connect(host);
+                ui.WaitForScreen();
+                ui.Type("x1  y2");
+                ui.Key(Keys.Return);
+                ui.WaitFor(f => f.GetRowText(11).Contains("INPUT: 'x1  y2'"), "the host's answer");
+                int column = ui.Get(f => f.GetRowText(11).IndexOf("x1"));
+                ui.Drag(11, column, column + 5);
+                ui.WaitFor(f => ui.Field<ToolStripMenuItem>("copyToolStripMenuItem").Enabled, "Copy to be offered");
+                ui.Click("copyToolStripMenuItem");
+                ui.WaitFor(f => ui.Field<ToolStripMenuItem>("pasteInExcelCSVFormatToolStripMenuItem").Enabled, "Paste CSV to be offered");
+                ui.Key(Keys.Home);
+                ui.Click("pasteInExcelCSVFormatToolStripMenuItem");
+                ui.Key(Keys.Return);
+                host.WaitFor("Input='x1' Password='y2'");
+
+                // Mono cannot read what xclip offers once the program has copied: it must go on.
+                using (System.Diagnostics.Process xclip = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xclip", "-quiet -i -selection clipboard") { UseShellExecute = false, RedirectStandardInput = true }))
+                {
+                    xclip.StandardInput.Write("ABC");
+                    xclip.StandardInput.Close();
+                    System.Threading.Thread.Sleep(3000);
+                    IAsyncResult answered = ui.Form.BeginInvoke(new Action(() => ui.Field<ToolStripMenuItem>("editToolStripMenuItem").PerformClick()));
+                    Assert.True(answered.AsyncWaitHandle.WaitOne(15000), "the program stopped");
+                    xclip.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void TheCameraButtonCopiesTheScreenAsAnImage()
         {
             using (Ui ui = new Ui())

@@ -63,6 +63,16 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void TheExitSwitchEndsTheProgramAtOnceWithoutAnError()
+        {
+            using (Process terminal = Start(Messages.dL()))
+            {
+                Assert.True(terminal.WaitForExit(30000), "the program did not end");
+                Assert.Equal(0, terminal.ExitCode);
+            }
+        }
+
+        [Fact]
         public void HostAndPortSwitchesConnectAtStart()
         {
             Run(() => host.WaitFor("query reply", 30000), Messages.dv(), "127.0.0.1", Messages.ds(), host.Port.ToString());

@@ -118,8 +118,8 @@ namespace Terminal.Tests
                 Ui.Control<Button>(d, "okButton").PerformClick();
             });
             ui.Click("startrecordMacroToolStripMenuItem");
-            ui.WaitFor(f => ui.MessageTexts.Count > 1, "the message");
-            Assert.False(ui.Get(f => f.Emulator.Recording));
+            // Recording goes off once the message is closed.
+            ui.WaitFor(f => ui.MessageTexts.Count > 1 && !f.Emulator.Recording, "the message and recording off");
         }
     }
 }

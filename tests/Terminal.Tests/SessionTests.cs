@@ -85,6 +85,30 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void WithTheRestrictedAndHostSwitchesFileConnectReachesTheSwitchHostNotASavedSession()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Do(f =>
+                {
+                    f.Sessions[0].InUse = true;
+                    f.Sessions[0].Name = "saved";
+                    f.Sessions[0].Address = "127.0.0.1";
+                    f.Sessions[0].Port = 1;
+                    // what do_command_parameters leaves for "dn dv 127.0.0.1 ds PORT"
+                    System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    typeof(TerminalForm).GetField("command_flag_R", hidden).SetValue(f, true);
+                    typeof(TerminalForm).GetField("command_string_H", hidden).SetValue(f, "127.0.0.1");
+                    typeof(TerminalForm).GetField("command_string_P", hidden).SetValue(f, host.Port.ToString());
+                });
+                ui.Do(f => ui.Field<ToolStripMenuItem>("fileToolStripMenuItem1").PerformClick());
+                ui.Click("connectToolStripMenuItem");
+                host.WaitFor("query reply");
+                Assert.Equal(19, ui.Get(f => f.CurrentSessionIndex));
+            }
+        }
+
+        [Fact]
         public void AutoLoginTypesUserAndPasswordIntoTheFirstScreenAndSendsEnter()
         {
             using (Ui ui = new Ui())
