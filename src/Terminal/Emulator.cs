@@ -498,6 +498,7 @@ namespace Terminal
 		                    value = 0x00080000;
 		                    break;
 		                default:
+		                    value = 0;
 		                    break;
 		                }
 	                }
@@ -1522,6 +1523,8 @@ namespace Terminal
 		                    break;
 		                case 0x12: /* open request */
 		                    {
+		                    if (TransferStream != null)
+		                    { TransferStream.Close(); }
 		                    TransferStream = null;
 		                    TransferTextReader = null;
 		                    TransferLength = 0;
@@ -2011,6 +2014,7 @@ namespace Terminal
 		            i++;
 		            continue;
 
+	            case 0x0e:
 	            case 0x6e:
 		            /* Read Modified All */
 
@@ -2065,6 +2069,8 @@ namespace Terminal
 		    // process key ahead
 		    while (this.KeyboardLocked && this.AheadWriteIndex != this.AheadReadIndex)
 		    {
+		        // Each was recorded when it was typed ahead, so it is not recorded again.
+		        newline_flag = true;
 		        if (this.ahead_data[this.AheadReadIndex].Type == 0)
 		        {
 		            this.keypressed_normal(this.ahead_data[this.AheadReadIndex].Key, this.ahead_data[this.AheadReadIndex].Control, this.ahead_data[this.AheadReadIndex].Shifted);
@@ -2073,6 +2079,7 @@ namespace Terminal
 		        {
 		            this.ExecuteCommand(this.ahead_data[this.AheadReadIndex].Name);
 		        }
+		        newline_flag = false;
 
 		        if (AheadWriteIndex != AheadReadIndex)
 		        {
@@ -2291,7 +2298,7 @@ namespace Terminal
 		                string temps;
 		                temps = this.ScriptReader.ReadLine();
 		                if (string.IsNullOrEmpty(temps) || temps.Length < 6)
-		                { this.ScriptReader = null; }
+		                { this.ScriptReader.Close(); this.ScriptReader = null; }
 		                else if (temps.StartsWith(Messages.On()))
 		                { this.ExecuteCommand(temps.Substring(6)); }
 		                else if (temps.StartsWith(Messages.OO()))
@@ -2305,7 +2312,11 @@ namespace Terminal
 		            }
 	            }
 	            catch (Exception)
-	            { this.ScriptReader = null; }
+	            {
+		            if (this.ScriptReader != null)
+		            { this.ScriptReader.Close(); }
+		            this.ScriptReader = null;
+	            }
         }
 
         public bool ClearUnprotectedFields()
@@ -3020,6 +3031,7 @@ namespace Terminal
 	                    if (code > 0)
 	                    { this.KeyInput(this.ToAscii((byte)code), false, false); }
 	                }
+	                dlg.Dispose();
 	            }
 	            else if (s == Messages.eh())
 	            {

@@ -549,6 +549,7 @@ namespace Terminal
                                 p_font_list_names.Items.Add(text.Name);
                             }
                         }
+                        testfont.Dispose();
                     }
                 }
 
@@ -703,7 +704,7 @@ namespace Terminal
 			if (p_font_list_names.SelectedIndex == -1)
 				return;
 			string f = (string)p_font_list_names.Items[p_font_list_names.SelectedIndex];
-			string sout = (string)p_listBox_sizes.Items[p_listBox_sizes.SelectedIndex];
+			string sout = p_listBox_sizes.SelectedIndex == -1 ? "" : (string)p_listBox_sizes.Items[p_listBox_sizes.SelectedIndex];
 			// load printer fonts
 			p_listBox_sizes.Items.Clear();
 			load_p_font_sizes(f);
@@ -824,12 +825,12 @@ namespace Terminal
 					tf |= FontStyle.Bold;
 				if (p_checkBox_italic.Checked)
 					tf |= FontStyle.Italic;
-				f = (string)p_font_list_names.Items[p_font_list_names.SelectedIndex];
 
-				// With no printer size selected, Onapply returns here. The dialog stays open, and
-				// the settings below are left as they were.
-				if (p_listBox_sizes.SelectedIndex == -1)
+				// With no printer font or size selected, Onapply returns here. The dialog stays
+				// open, and the settings below are left as they were.
+				if (p_font_list_names.SelectedIndex == -1 || p_listBox_sizes.SelectedIndex == -1)
 					return;
+				f = (string)p_font_list_names.Items[p_font_list_names.SelectedIndex];
 
 				string szf =
 					(string)
@@ -1206,8 +1207,8 @@ namespace Terminal
 			this.radioButton_normal.Size = new System.Drawing.Size(56, 17);
 			this.radioButton_normal.TabIndex = 12;
 			this.radioButton_normal.TabStop = true;
-			this.radioButton_normal.Text = "Cross";
-			this.toolTip.SetToolTip(this.radioButton_normal, "Movement is restricted to a horizontal or vertical line.");
+			this.radioButton_normal.Text = "Normal";
+			this.toolTip.SetToolTip(this.radioButton_normal, "Movement is restricted to a line.");
 			this.radioButton_normal.UseVisualStyleBackColor = true;
 			// 
 			// radioButton_cross
@@ -1218,8 +1219,8 @@ namespace Terminal
 			this.radioButton_cross.Size = new System.Drawing.Size(67, 17);
 			this.radioButton_cross.TabIndex = 13;
 			this.radioButton_cross.TabStop = true;
-			this.radioButton_cross.Text = "Normal";
-			this.toolTip.SetToolTip(this.radioButton_cross, "Movement is restricted to a line.");
+			this.radioButton_cross.Text = "Cross";
+			this.toolTip.SetToolTip(this.radioButton_cross, "Movement is restricted to a horizontal or vertical line.");
 			this.radioButton_cross.UseVisualStyleBackColor = true;
 			// 
 			// radioButton_full
@@ -1601,6 +1602,7 @@ namespace Terminal
 			this.p_font_list_names.Name = "p_font_list_names";
 			this.p_font_list_names.Size = new System.Drawing.Size(120, 95);
 			this.p_font_list_names.TabIndex = 0;
+			this.p_font_list_names.Click += new System.EventHandler(this.pfont_Click);
 			this.p_font_list_names.Click += new System.EventHandler(this.update_preview_printer);
 			// 
 			// label4

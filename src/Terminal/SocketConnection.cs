@@ -432,7 +432,14 @@ namespace Terminal
                 }
             }
             catch (Exception bgv)
-            {}
+            {
+                // A read that fails on a stream not closed here, as when the host resets the
+                // connection, ends the session as a closed one does.
+                if (((Stream)ar.AsyncState).CanRead)
+                {
+                    m_form.Invoke(m_form.DataCallback);
+                }
+            }
         }
 
         /** \brief

@@ -518,6 +518,12 @@ namespace Terminal
                 {
                     sb_data[sb_index++] = ch;
                 }
+                else
+                {
+                    // Past the bytes kept, the last slot takes each new byte, so the IAC before
+                    // SE is still seen.
+                    sb_data[sb_index - 1] = ch;
+                }
                 return true;
             }
             if (ch == IAC || iac_mode)
@@ -574,6 +580,8 @@ namespace Terminal
                             sb_mode = true;
                             break;
                     }
+                    // A command without an option (NOP, GA) that follows is no answer to this one.
+                    iac_manner = 0;
                 }
                 return true;
             }

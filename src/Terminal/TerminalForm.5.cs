@@ -747,16 +747,22 @@ namespace Terminal
 				if (this.ShowPrintDialog)
 				{
 					print_busy = true;
-					if (this.printDialog.ShowDialog() == DialogResult.OK)
+					try
 					{
-						/* do print here.  it will call print page below */
-						this.IsUnderlined = printDialog.PrinterSettings.DefaultPageSettings.Landscape;
-						this.SelectedPrinter = printDialog.PrinterSettings.PrinterName;
-						printDocument.DocumentName = AppStrings.Messages.fP() + print_number.ToString();
-						print_number++;
-						printDocument.Print();
+						if (this.printDialog.ShowDialog() == DialogResult.OK)
+						{
+							/* do print here.  it will call print page below */
+							this.IsUnderlined = printDialog.PrinterSettings.DefaultPageSettings.Landscape;
+							this.SelectedPrinter = printDialog.PrinterSettings.PrinterName;
+							printDocument.DocumentName = AppStrings.Messages.fP() + print_number.ToString();
+							print_number++;
+							printDocument.Print();
+						}
 					}
-					print_busy = false;
+					finally
+					{
+						print_busy = false;
+					}
 				}
 				else
 				{
@@ -939,7 +945,7 @@ namespace Terminal
 
 			/// <summary>
 			/// Marks every cell of the contiguous hotspot run around x for repaint. It scans left
-			/// from x while bit 27 is set, then right while it is set and within Columns.
+			/// from x while bit 27 is set, then right while it is set and up to column Columns.
 			/// </summary>
 			private void rewrite_hotspot(int y, int x)
 			{
@@ -960,7 +966,7 @@ namespace Terminal
 						break;
 					}
 				}
-				while (x2 >= 0 && x2 < this.Columns)
+				while (x2 >= 0 && x2 <= this.Columns)
 				{
 					if ((vram[y, x2] & (ulong)((ulong)1 << 27)) == (ulong)((ulong)1 << 27))
 					{
@@ -1149,8 +1155,8 @@ namespace Terminal
 				{
 					start_y = this.mouse_stop_y;
 					stop_y = this.mouse_start_y;
-					start_x = this.mouse_stop_x;
-					stop_x = this.mouse_start_x;
+					start_x = Math.Min(this.mouse_start_x, this.mouse_stop_x);
+					stop_x = Math.Max(this.mouse_start_x, this.mouse_stop_x);
 				}
 				else
 				{
@@ -1158,8 +1164,8 @@ namespace Terminal
 					{
 						start_y = this.mouse_start_y;
 						stop_y = this.mouse_stop_y;
-						start_x = this.mouse_start_x;
-						stop_x = this.mouse_stop_x;
+						start_x = Math.Min(this.mouse_start_x, this.mouse_stop_x);
+						stop_x = Math.Max(this.mouse_start_x, this.mouse_stop_x);
 					}
 					else
 					{

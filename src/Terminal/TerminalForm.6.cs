@@ -222,23 +222,22 @@ public partial class TerminalForm : Form {
 		{
 			return;
 		}
-		// The selection is normalised so that the loops run from top to bottom. When the drag is
-		// bottom-up, the x values are swapped along with the rows, so the loops span the column
-		// range between the two points. Example: start (5,10), stop (2,3) gives rows 3..10,
-		// columns 2..5.
+		// The selection is normalised so that the loops run from top to bottom and from left to
+		// right: rows and columns are each ordered on their own, so the loops span the rectangle
+		// between the two points. Example: start (5,3), stop (2,10) gives rows 3..10, columns 2..5.
 		if (mouse_start_y > mouse_stop_y)
 		{
 			i = mouse_stop_y;
 			y = mouse_start_y;
-			d = mouse_stop_x;
-			x = mouse_start_x;
+			d = Math.Min(mouse_start_x, mouse_stop_x);
+			x = Math.Max(mouse_start_x, mouse_stop_x);
 		}
 		else if (mouse_start_y < mouse_stop_y)
 		{
 			i = mouse_start_y;
 			y = mouse_stop_y;
-			d = mouse_start_x;
-			x = mouse_stop_x;
+			d = Math.Min(mouse_start_x, mouse_stop_x);
+			x = Math.Max(mouse_start_x, mouse_stop_x);
 		}
 		else
 		{
@@ -255,6 +254,11 @@ public partial class TerminalForm : Form {
 			}
 		}
 		do_copy_clipboard(false);
+		// A copy that failed leaves the selection, and nothing is blanked.
+		if (mouse_active)
+		{
+			return;
+		}
 		Emulator.InsertMode = false;
 		for (z = i; z <= y; z++)
 		{
@@ -294,19 +298,21 @@ public partial class TerminalForm : Form {
 		{
 			return;
 		}
+		// Rows and columns are each ordered on their own, so a drag in any direction selects the
+		// rectangle between the two points.
 		if (mouse_start_y > mouse_stop_y)
 		{
 			start_iy = mouse_stop_y;
 			end_iy = mouse_start_y;
-			start_ix = mouse_stop_x;
-			end_ix = mouse_start_x;
+			start_ix = Math.Min(mouse_start_x, mouse_stop_x);
+			end_ix = Math.Max(mouse_start_x, mouse_stop_x);
 		}
 		else if (mouse_start_y < mouse_stop_y)
 		{
 			start_iy = mouse_start_y;
 			end_iy = mouse_stop_y;
-			start_ix = mouse_start_x;
-			end_ix = mouse_stop_x;
+			start_ix = Math.Min(mouse_start_x, mouse_stop_x);
+			end_ix = Math.Max(mouse_start_x, mouse_stop_x);
 		}
 		else
 		{
@@ -332,11 +338,11 @@ public partial class TerminalForm : Form {
 			{
 			}
 		}
-		// Clipboard.GetData returns null when there is no text format. Append then does nothing
-		// instead of copying only the selection.
+		// Clipboard.GetData returns null when there is no text format. Append then copies only
+		// the selection, as to an empty clipboard.
 		if (data == null)
 		{
-			return;
+			data = AppStrings.Messages.Empty();
 		}
 
 		byte[] ebs = new byte[2];
@@ -387,8 +393,12 @@ public partial class TerminalForm : Form {
 			{
 				return;
 			}
-			ebs[0] = KEEP_ALIVE_INTERVAL	/* '\n' */;
-			data_csv += Emulator.DecodeText(ebs, 0, 1);
+			// As for the text, a line break only follows CSV data already there.
+			if (data_csv.Length > 0)
+			{
+				ebs[0] = KEEP_ALIVE_INTERVAL	/* '\n' */;
+				data_csv += Emulator.DecodeText(ebs, 0, 1);
+			}
 		}
 		string csv_quote;
 		if (IsEncrypted)
@@ -468,6 +478,8 @@ public partial class TerminalForm : Form {
 		}
 		catch (Exception)
 		{
+			// The selection stays, so a cut sees that nothing was copied.
+			return;
 		}
 		mouse_active = false;
 		UpdateMenuState();
@@ -1145,6 +1157,7 @@ public partial class TerminalForm : Form {
 			if (KeyCode == Keys.Pa1)
 			{
 				KeyCode = Keys.F10;
+				key_pos = (int)KeyCode;
 			}
 			switch (KeyCode)
 			{

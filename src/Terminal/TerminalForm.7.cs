@@ -13,7 +13,7 @@ namespace Terminal {
             int byte_count = 0;   /* byte count */
             int oct_len = 0;   /* octal data length */
             int num_len = str.Length;  /* total data length or escape end */
-            byte[] buf = new byte[num_len];
+            byte[] buf = new byte[Math.Max(num_len, 1)];   /* room for the '?' an empty string sends */
 
             for (int cc = 0; cc < num_len; cc++) {
                 c = str[cc];
@@ -942,7 +942,7 @@ namespace Terminal {
 
         /* finally, the line whose status is true is actually output */
         public void MarkRowsDirty() {
-            for (int i = 1; i <= 24; i++) {
+            for (int i = 1; i <= this.Rows; i++) {
                 int j;
                 int iArown = i;		/*screen <-> line number & index*/
                 for (j = 1; j <= this.Columns; j++) {
@@ -987,11 +987,11 @@ namespace Terminal {
         }
         public void ScrollUp() {
             for (int ii = 1; ii < this.Rows; ii++) {
-                for (int ij = 0; ij < this.Columns; ij++) {
+                for (int ij = 0; ij <= this.Columns; ij++) {
                     this.vram[ii, ij] = this.vram[ii + 1, ij];
                 }
             }
-            for (int ik = 0; ik < this.Columns; ik++) {
+            for (int ik = 0; ik <= this.Columns; ik++) {
                 this.vram[this.Rows, ik] = 0x20;
             }
             this.InvalidateScreen();

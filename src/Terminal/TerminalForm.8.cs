@@ -254,10 +254,9 @@ namespace Terminal
                     // A null culture argument means the current culture is used.
                     if (tmpSubString.StartsWith(Messages.fy(), true, null) || tmpSubString.StartsWith(Messages.gD(), false, null))
                     {
-                        // Marks from column c up to the first cell whose low byte is 0x20. It
-                        // stops before index Columns, so the last column is never marked by this
-                        // loop.
-                        for (int d = 0; c + d < Columns && (vram[l, c + d] & 0xff) != 0x20; d++)
+                        // Marks from column c up to the first cell whose low byte is 0x20, at most
+                        // up to the last column.
+                        for (int d = 0; c + d <= Columns && (vram[l, c + d] & 0xff) != 0x20; d++)
                         {
                             if ((vram[l, c + d] & 0x08000000) != 0x08000000)
                             {
@@ -338,7 +337,8 @@ namespace Terminal
                         System.Windows.Forms.MessageBox.Show(Messages.gG());
                         Emulator.Recording = false;
                     }
-                status_online.ToolTipText = Messages.gg();
+                if (Emulator.Recording)
+                    status_online.ToolTipText = Messages.gg();
             }
         }
         private void stopRecordingToolStripMenuItem_Click(object sender, System.EventArgs e)

@@ -291,17 +291,16 @@ namespace Terminal
 
     /// <summary>
     /// Imports the gdi32 SetTextCharacterExtra function, which sets the extra spacing GDI adds
-    /// between characters on a device context. Its first argument is the device context handle,
-    /// passed here as an int.
+    /// between characters on a device context. Its first argument is the device context handle.
     /// </summary>
     [DllImport("gdi32", EntryPoint = "SetTextCharacterExtra")]
-    private static extern int GdiSetTextCharacterExtra(int p0, int p1);
+    private static extern int GdiSetTextCharacterExtra(IntPtr p0, int p1);
 
     /// <summary>
     /// Calls gdi32's SetTextCharacterExtra on Windows. Elsewhere gdi32 has no such function, so
     /// no extra spacing is set and 0 is returned.
     /// </summary>
-    public static int SetTextCharacterExtra(int p0, int p1)
+    public static int SetTextCharacterExtra(IntPtr p0, int p1)
     {
       if (Environment.OSVersion.Platform != PlatformID.Win32NT)
         return 0;

@@ -707,7 +707,7 @@ namespace Terminal
             using (System.Drawing.Graphics grp = System.Drawing.Graphics.FromImage(bmp))
             {
                 IntPtr hdc = grp.GetHdc();
-                SetTextCharacterExtra((int)hdc, start_x);
+                SetTextCharacterExtra(hdc, start_x);
                 grp.ReleaseHdc(hdc);
                 System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
                 grp.FillRectangle(brush, myrect);
@@ -718,13 +718,14 @@ namespace Terminal
             }
 
             byte[] image_one = GetBitmapBytes(bmp);
+            bmp.Dispose();
 
 
             System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(2000, 100, graphics);
             using (System.Drawing.Graphics grp2 = System.Drawing.Graphics.FromImage(bmp2))
             {
                 IntPtr hdc2 = grp2.GetHdc();
-                SetTextCharacterExtra((int)hdc2, 0);
+                SetTextCharacterExtra(hdc2, 0);
                 grp2.ReleaseHdc(hdc2);
                 System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
                 grp2.FillRectangle(brush, myrect);
@@ -737,6 +738,7 @@ namespace Terminal
             }
 
             byte[] image_two = GetBitmapBytes(bmp2);
+            bmp2.Dispose();
 
             for (int i = 0; i < image_two.Length && i < image_one.Length; i++)
             {
@@ -765,12 +767,14 @@ namespace Terminal
         {
             System.Drawing.Pen mypen = new System.Drawing.Pen(co, 1);
             g.DrawLine(mypen, x1, y1, x2, y2);
+            mypen.Dispose();
         }
 
         private void do_a_line2(System.Drawing.Graphics g, System.Drawing.Color co, int x1, int y1, int x2, int y2)
         {
             System.Drawing.Pen mypen = new System.Drawing.Pen(co, 2);
             g.DrawLine(mypen, x1, y1, x2, y2);
+            mypen.Dispose();
         }
 
         private void xcor_paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -988,7 +992,7 @@ namespace Terminal
                 int dy = 0;
 
                 IntPtr hdc = g.GetHdc();
-                SetTextCharacterExtra((int)hdc, this.extra_width);
+                SetTextCharacterExtra(hdc, this.extra_width);
                 g.ReleaseHdc(hdc);
 
                 FontStyle fontstil;
@@ -1310,6 +1314,7 @@ namespace Terminal
                 this.connectToolStripMenuItem.DropDownItems.Clear();
                 this.connectToolStripMenuItem.DropDownItems.Clear();
                 this.connectToolStripMenuItem.Click -= new System.EventHandler(this.menu_new_edit_Click);
+                this.connectToolStripMenuItem.Click -= new System.EventHandler(this.connect_name_Click);
                 this.connectToolStripMenuItem.Click += new System.EventHandler(this.menu_new_edit_Click);
 
 

@@ -59,9 +59,9 @@ namespace tn3270
                 case "ToolStripSeparator1": item = toolStripSeparator1; break;
                 case "ToolStripSeparator2": item = toolStripSeparator2; break;
                 case "ToolStripSeparator3": item = toolStripSeparator3; break;
-                case "ToolStripSeparator5": item = toolStripSeparator5; break;
-                case "ToolStripSeparator6": item = toolStripSeparator6; break;
-                case "ToolStripSeparator7": item = toolStripSeparator7; break;
+                case "ToolStripSeparator4": item = toolStripSeparator5; break;
+                case "ToolStripSeparator5": item = toolStripSeparator6; break;
+                case "ToolStripSeparator6": item = toolStripSeparator7; break;
                 // An unknown or stale saved name gives null, and do_toolbar skips it instead of
                 // failing.
                 default: return null;

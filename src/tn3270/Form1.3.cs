@@ -394,17 +394,16 @@ namespace tn3270
             int dy_stop;
             int dx_start;
             int dx_stop;
-            // This orders the selection so that the loops run from top to bottom. When the start
-            // and stop are on the same row, the two x values are also ordered. When the rows
-            // differ, x travels with its own row, so dx_start may be greater than dx_stop, and the
-            // inner loop then does nothing.
+            // This orders the selection so that the loops run from top to bottom and from left to
+            // right: rows and columns are each ordered on their own, so a drag in any direction
+            // spans the rectangle between its two points.
             if (mouse_start_y > mouse_stop_y)
             {
                 dy_start = mouse_stop_y;
                 dy_stop = mouse_start_y;
 
-                dx_start = mouse_stop_x;
-                dx_stop = mouse_start_x;
+                dx_start = Math.Min(mouse_start_x, mouse_stop_x);
+                dx_stop = Math.Max(mouse_start_x, mouse_stop_x);
             }
             else
                 if (mouse_start_y < mouse_stop_y)
@@ -412,8 +411,8 @@ namespace tn3270
                     dy_start = mouse_start_y;
                     dy_stop = mouse_stop_y;
 
-                    dx_start = mouse_start_x;
-                    dx_stop = mouse_stop_x;
+                    dx_start = Math.Min(mouse_start_x, mouse_stop_x);
+                    dx_stop = Math.Max(mouse_start_x, mouse_stop_x);
                 }
                 else
                 {
@@ -437,6 +436,9 @@ namespace tn3270
             // The selection is copied before it is blanked, because blanking overwrites the cells
             // that the copy reads.
             do_copy_clipboard(false);
+            // A copy that failed leaves the selection, and nothing is blanked.
+            if (mouse_active)
+                return;
 
             // Insert mode is turned off first. This makes each space overwrite a character instead
             // of shifting the rest of the field.
@@ -486,8 +488,8 @@ namespace tn3270
                 dy_start = mouse_stop_y;
                 dy_stop = mouse_start_y;
 
-                dx_start = mouse_stop_x;
-                dx_stop = mouse_start_x;
+                dx_start = Math.Min(mouse_start_x, mouse_stop_x);
+                dx_stop = Math.Max(mouse_start_x, mouse_stop_x);
             }
             else
                 if (mouse_start_y < mouse_stop_y)
@@ -495,8 +497,8 @@ namespace tn3270
                     dy_start = mouse_start_y;
                     dy_stop = mouse_stop_y;
 
-                    dx_start = mouse_start_x;
-                    dx_stop = mouse_stop_x;
+                    dx_start = Math.Min(mouse_start_x, mouse_stop_x);
+                    dx_stop = Math.Max(mouse_start_x, mouse_stop_x);
                 }
                 else
                 {
@@ -530,10 +532,9 @@ namespace tn3270
                 }
             }
             // A failed GetData read while appending leaves the string empty, so the copy still
-            // goes ahead. A null result from GetData ends the copy, and the selection is left as
-            // it is.
+            // goes ahead. A null result from GetData, with no text there, is taken as empty too.
             if (toClipboard2 == null)
-                return;
+                toClipboard2 = "";
 
 
 
@@ -693,12 +694,13 @@ namespace tn3270
             try
             {
                 // The second argument true keeps the data on the clipboard after the application
-                // exits. A clipboard held by another process makes this throw, and the error is
-                // ignored.
+                // exits. A clipboard held by another process makes this throw: the selection then
+                // stays, so a cut sees that nothing was copied.
                 Clipboard.SetDataObject(o, true);
             }
             catch (Exception ddl)
             {
+                return;
             }
             mouse_active = false;
             update_toolbar_status();

@@ -71,6 +71,31 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void ADiagonalDragCopiesAndCutsTheRectangleBetweenItsCorners()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Connect(host);
+                ui.WaitForScreen();
+                ui.Key(Keys.Tab);
+                ui.Key(Keys.Tab);
+                ui.Type("1234");
+                ui.Key(Keys.Tab);
+                ui.Type("wxyz");
+                // From the top right corner to the bottom left one, then the other way round.
+                ui.Drag(5, 19, 16, toRow: 6);
+                ui.Click("copyToolStripMenuItem");
+                ui.WaitFor(f => Clipboard.GetText() == "1234\r\nwxyz", "the rectangle on the clipboard");
+                ui.Drag(6, 16, 19, toRow: 5);
+                ui.Click("cutToolStripMenuItem");
+                ui.Key(Keys.Return);
+                string sent = host.WaitFor("in ENTER");
+                Assert.DoesNotContain("1234", sent);
+                Assert.DoesNotContain("wxyz", sent);
+            }
+        }
+
+        [Fact]
         public void TheCameraButtonCopiesTheScreenAsAnImage()
         {
             using (Ui ui = new Ui())

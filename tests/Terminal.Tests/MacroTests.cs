@@ -109,6 +109,26 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void KeysTypedAheadAreRecordedOnce()
+        {
+            ui.Do(f => f.IsAutoScroll = true);
+            ui.OnDialog<RecordMacroForm>(d =>
+            {
+                d.TitleBox.Text = "ahead";
+                Ui.Control<Button>(d, "okButton").PerformClick();
+            });
+            ui.Click("startrecordMacroToolStripMenuItem");
+            ui.WaitFor(f => f.Emulator.Recording, "the recording to start");
+            // Typed while Enter still waits for the host's answer: the keys go ahead.
+            ui.Do(f => { ui.Key(Keys.Return); ui.Type("ab"); });
+            ui.WaitFor(f => f.Emulator.AheadReadIndex == f.Emulator.AheadWriteIndex && f.Emulator.KeyboardLocked, "the keys typed ahead");
+            ui.Click("stopRecordingToolStripMenuItem");
+            ui.WaitFor(f => !f.Emulator.Recording, "the recording to stop");
+            string[] steps = File.ReadAllLines(Directory.GetFiles(folder).Single());
+            Assert.Single(steps, step => step == AppStrings.Messages.OO() + "a");
+        }
+
+        [Fact]
         public void AMacroFileThatCannotBeMadeIsReportedAndRecordingStaysOff()
         {
             ui.OnDialog<RecordMacroForm>(d =>

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using HostStandIn;
 using Xunit;
@@ -46,6 +47,35 @@ namespace Terminal.Tests
                 Assert.Equal("DejaVu Sans Mono", ui.Get(f => f.NormalFont.Name));
                 Assert.Equal(AppStrings.Messages.fJ(), ui.Get(f => f.CodePage2));
                 Assert.True(ui.Get(f => f.AutoConnect));
+            }
+        }
+
+        [Fact]
+        public void ThePrinterFontPickedInTheDialogAndTheCrossCursorAreApplied()
+        {
+            using (Ui ui = new Ui())
+            {
+                // A printer font the list lacks: the dialog opens with no printer font or size.
+                ui.Do(f => f.BoldFont = new Font("DejaVu Sans", 12, GraphicsUnit.Pixel));
+                string size = null;
+                ui.OnDialog<SettingsDialog>(d =>
+                {
+                    Button apply = Ui.FieldOf<Button>(d, "Apply");
+                    apply.PerformClick();
+                    ListBox fonts = Ui.FieldOf<ListBox>(d, "p_font_list_names");
+                    ListBox sizes = Ui.FieldOf<ListBox>(d, "p_listBox_sizes");
+                    fonts.SelectedIndex = fonts.FindStringExact("DejaVu Sans Mono");
+                    Ui.Invoke(fonts, "OnClick", EventArgs.Empty);
+                    sizes.SelectedIndex = sizes.Items.Count - 1;
+                    size = (string)sizes.SelectedItem;
+                    Ui.FieldOf<GroupBox>(d, "groupBox3").Controls.OfType<RadioButton>().Single(r => r.Text == "Cross").Checked = true;
+                    Ui.FieldOf<ColorButton>(d, "colorButton_bg").B = Color.Navy;
+                    apply.PerformClick();
+                });
+                ui.Click("optionsToolStripMenuItem");
+                ui.WaitFor(f => f.BackgroundColor.ToArgb() == Color.Navy.ToArgb(), "the settings to be applied");
+                Assert.Equal("DejaVu Sans Mono " + size, ui.Get(f => f.BoldFont.Name + " " + f.BoldFont.Size));
+                Assert.True(ui.Get(f => f.CrosshairEnabled));
             }
         }
 

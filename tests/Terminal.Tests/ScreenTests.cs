@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using HostStandIn;
 using Xunit;
@@ -52,6 +56,10 @@ namespace Terminal.Tests
                 ui.Do(f => ui.Field<ToolStripButton>("pa1ToolStripButton").PerformClick());
                 host.WaitFor("in PA1");
                 ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
+                // The keyboard's PA1 key does what F10 is given.
+                ui.Key(Keys.Pa1, '\0');
+                host.WaitFor("in PF10");
+                ui.WaitFor(f => f.Emulator.KeyboardLocked, "the keyboard to unlock");
                 ui.Do(f => ui.Field<ToolStripButton>("attnToolStripButton").PerformClick());
                 host.WaitFor("in ATTN");
                 ui.Do(f => ui.Field<ToolStripButton>("sysreqToolStripButton").PerformClick());
@@ -74,6 +82,48 @@ namespace Terminal.Tests
                 ui.Key(Keys.Return);
                 host.WaitFor("in ENTER");
             }
+        }
+
+        /// <summary>Connects the program to a host played here byte by byte.</summary>
+        private static void WithRawHost(Action<Ui, TcpClient> play)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Connect(new Host { Port = ((IPEndPoint)listener.LocalEndpoint).Port });
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        client.GetStream().ReadTimeout = 15000;
+                        play(ui, client);
+                    }
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ANoOpAndALongSubnegotiationFromTheHostAreTakenAsTelnet()
+        {
+            WithRawHost((ui, client) =>
+            {
+                // IAC DO TERMINAL-TYPE, IAC NOP, an SB of 100 bytes, IAC SB TERMINAL-TYPE SEND IAC SE
+                List<byte> host = new List<byte> { 255, 253, 24, 255, 241, 255, 250, 99 };
+                host.AddRange(Enumerable.Repeat((byte)'A', 100));
+                host.AddRange(new byte[] { 255, 240, 255, 250, 24, 1, 255, 240 });
+                NetworkStream stream = client.GetStream();
+                stream.Write(host.ToArray(), 0, host.Count);
+                List<byte> answer = new List<byte>();
+                while (!(answer.Count > 6 && answer[answer.Count - 2] == 255 && answer[answer.Count - 1] == 240))
+                    answer.Add((byte)stream.ReadByte());
+                // IAC WILL TERMINAL-TYPE, then IAC SB TERMINAL-TYPE IS ... IAC SE and nothing else
+                Assert.Equal(new byte[] { 255, 251, 24, 255, 250, 24, 0 }, answer.Take(7));
+            });
         }
 
         [Fact]

@@ -184,21 +184,23 @@ namespace Terminal.Tests
                 Key((Keys)char.ToUpperInvariant(c), c);
         }
 
-        /// <summary>Drags the mouse with the left button along a screen row from one column to
-        /// another (1-based), as a user selects text.</summary>
-        public void Drag(int row, int from, int to)
+        /// <summary>Drags the mouse with the left button from a screen row and column to another
+        /// column (1-based), on the same row or on toRow, as a user selects text.</summary>
+        public void Drag(int row, int from, int to, int toRow = 0)
         {
             Do(f =>
             {
                 int width = Field<int>("charwidth"), height = Field<int>("charheight");
-                int y = Field<ToolStrip>("toolStrip1").Height + Field<MenuStrip>("menuStrip1").Height + (row - 1) * height + height / 2;
+                int top = Field<ToolStrip>("toolStrip1").Height + Field<MenuStrip>("menuStrip1").Height + height / 2;
+                int y = top + (row - 1) * height, toY = top + ((toRow == 0 ? row : toRow) - 1) * height;
                 Invoke(f, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (from - 1) * width + width / 2, y, 0));
-                Invoke(f, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (to - 1) * width + width / 2, y, 0));
-                Invoke(f, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (to - 1) * width + width / 2, y, 0));
+                Invoke(f, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, (to - 1) * width + width / 2, toY, 0));
+                Invoke(f, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (to - 1) * width + width / 2, toY, 0));
             });
         }
 
-        private static void Invoke(object target, string method, object argument)
+        /// <summary>Calls a protected event method of a control, as a user's action raises it.</summary>
+        public static void Invoke(object target, string method, object argument)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { argument.GetType() }, null).Invoke(target, new[] { argument });
         }
