@@ -84,9 +84,10 @@ namespace Terminal.Tests
             }
         }
 
-        /// <summary>Connects the program to a host played here byte by byte.</summary>
-        private static void WithRawHost(Action<Ui, TcpClient> play)
+        [Fact]
+        public void ANoOpAndALongSubnegotiationFromTheHostAreTakenAsTelnet()
         {
+            // A host played here byte by byte.
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             try
@@ -96,8 +97,18 @@ namespace Terminal.Tests
                     ui.Connect(new Host { Port = ((IPEndPoint)listener.LocalEndpoint).Port });
                     using (TcpClient client = listener.AcceptTcpClient())
                     {
-                        client.GetStream().ReadTimeout = 15000;
-                        play(ui, client);
+                        NetworkStream stream = client.GetStream();
+                        stream.ReadTimeout = 15000;
+                        // IAC DO TERMINAL-TYPE, IAC NOP, an SB of 100 bytes, IAC SB TERMINAL-TYPE SEND IAC SE
+                        List<byte> host = new List<byte> { 255, 253, 24, 255, 241, 255, 250, 99 };
+                        host.AddRange(Enumerable.Repeat((byte)'A', 100));
+                        host.AddRange(new byte[] { 255, 240, 255, 250, 24, 1, 255, 240 });
+                        stream.Write(host.ToArray(), 0, host.Count);
+                        List<byte> answer = new List<byte>();
+                        while (!(answer.Count > 6 && answer[answer.Count - 2] == 255 && answer[answer.Count - 1] == 240))
+                            answer.Add((byte)stream.ReadByte());
+                        // IAC WILL TERMINAL-TYPE, then IAC SB TERMINAL-TYPE IS ... IAC SE and nothing else
+                        Assert.Equal(new byte[] { 255, 251, 24, 255, 250, 24, 0 }, answer.Take(7));
                     }
                 }
             }
@@ -105,25 +116,6 @@ namespace Terminal.Tests
             {
                 listener.Stop();
             }
-        }
-
-        [Fact]
-        public void ANoOpAndALongSubnegotiationFromTheHostAreTakenAsTelnet()
-        {
-            WithRawHost((ui, client) =>
-            {
-                // IAC DO TERMINAL-TYPE, IAC NOP, an SB of 100 bytes, IAC SB TERMINAL-TYPE SEND IAC SE
-                List<byte> host = new List<byte> { 255, 253, 24, 255, 241, 255, 250, 99 };
-                host.AddRange(Enumerable.Repeat((byte)'A', 100));
-                host.AddRange(new byte[] { 255, 240, 255, 250, 24, 1, 255, 240 });
-                NetworkStream stream = client.GetStream();
-                stream.Write(host.ToArray(), 0, host.Count);
-                List<byte> answer = new List<byte>();
-                while (!(answer.Count > 6 && answer[answer.Count - 2] == 255 && answer[answer.Count - 1] == 240))
-                    answer.Add((byte)stream.ReadByte());
-                // IAC WILL TERMINAL-TYPE, then IAC SB TERMINAL-TYPE IS ... IAC SE and nothing else
-                Assert.Equal(new byte[] { 255, 251, 24, 255, 250, 24, 0 }, answer.Take(7));
-            });
         }
 
         [Fact]
